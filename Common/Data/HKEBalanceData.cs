@@ -1,0 +1,38 @@
+using System;
+using System.Data;
+
+namespace DormeVan.Common.Data
+{
+	/// <summary>
+	/// Typed DataSet of the HKEBalance table; HKEBalances loads and saves it.
+	/// </summary>
+	public class HKEBalanceData : DataSet
+	{
+		#region Constructor
+		/// <summary>
+		/// Creates the set with its one table, "HKEBalance", and the table's columns.
+		/// </summary>
+		public HKEBalanceData()
+		{
+			DataTable table = Tables.Add("HKEBalance");
+			table.Columns.Add("HKEBalanceID", typeof(String));
+			table.Columns.Add("HKEOrderID", typeof(String));
+			table.Columns.Add("Seq", typeof(Int32));
+			table.Columns.Add("BalanceDirectionID", typeof(String));
+			table.Columns.Add("CoagentID", typeof(String));
+			table.Columns.Add("HKEFeeTypeID", typeof(String));
+			table.Columns.Add("MoneyTypeID", typeof(String));
+			table.Columns.Add("Amount", typeof(Decimal));
+			table.Columns.Add("AccountID", typeof(String));
+			table.Columns.Add("BranchID", typeof(String));
+			table.Columns.Add("CreateID", typeof(String));
+			table.Columns.Add("CreateTime", typeof(DateTime));
+			table.Columns.Add("UpdateID", typeof(String));
+			table.Columns.Add("UpdateTime", typeof(DateTime));
+			table.Columns.Add("TimeStamp", typeof(Byte[]));
+			table.Columns.Add("BalanceStatusID", typeof(String));
+			table.Columns.Add("Memo", typeof(String));
+		}
+		#endregion
+	}
+}

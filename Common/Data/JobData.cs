@@ -1,0 +1,165 @@
+using System;
+using System.Data;
+
+namespace DormeVan.Common.Data
+{
+	/// <summary>
+	/// Typed DataSet of the Job table; Jobs and JobExs load and save it.
+	/// </summary>
+	public class JobData : DataSet
+	{
+		#region Constructor
+		/// <summary>
+		/// Creates the set with its one table, "Job", and the table's columns.
+		/// </summary>
+		public JobData()
+		{
+			DataTable table = Tables.Add("Job");
+			table.Columns.Add("JobID", typeof(String));
+			table.Columns.Add("JobCatalogID", typeof(String));
+			table.Columns.Add("JobModeID", typeof(String));
+			table.Columns.Add("TransitTypeID", typeof(String));
+			table.Columns.Add("TransitItemID", typeof(String));
+			table.Columns.Add("HousePayModeID", typeof(String));
+			table.Columns.Add("MasterPayModeID", typeof(String));
+			table.Columns.Add("CustomModeID", typeof(String));
+			table.Columns.Add("TruckModeID", typeof(String));
+			table.Columns.Add("TransitModeID", typeof(String));
+			table.Columns.Add("JobBLTypeID", typeof(String));
+			table.Columns.Add("JobSourceID", typeof(String));
+			table.Columns.Add("JobClassifyID", typeof(String));
+			table.Columns.Add("JobCheckList", typeof(String));
+			table.Columns.Add("AgentID", typeof(String));
+			table.Columns.Add("AgentPIC", typeof(String));
+			table.Columns.Add("AgentTEL", typeof(String));
+			table.Columns.Add("AgentFAX", typeof(String));
+			table.Columns.Add("AgentMobile", typeof(String));
+			table.Columns.Add("AgentEmail", typeof(String));
+			table.Columns.Add("AgentMsn", typeof(String));
+			table.Columns.Add("CustomerID", typeof(String));
+			table.Columns.Add("CustomerPIC", typeof(String));
+			table.Columns.Add("CustomerTEL", typeof(String));
+			table.Columns.Add("CustomerFAX", typeof(String));
+			table.Columns.Add("CustomerMobile", typeof(String));
+			table.Columns.Add("CustomerEmail", typeof(String));
+			table.Columns.Add("CustomerMsn", typeof(String));
+			table.Columns.Add("ShipperID", typeof(String));
+			table.Columns.Add("ShipperPIC", typeof(String));
+			table.Columns.Add("ShipperTEL", typeof(String));
+			table.Columns.Add("ShipperFAX", typeof(String));
+			table.Columns.Add("ShipperMobile", typeof(String));
+			table.Columns.Add("ShipperEmail", typeof(String));
+			table.Columns.Add("ShipperMsn", typeof(String));
+			table.Columns.Add("ShipperInfo", typeof(String));
+			table.Columns.Add("ConsigneeID", typeof(String));
+			table.Columns.Add("ConsigneePIC", typeof(String));
+			table.Columns.Add("ConsigneeTEL", typeof(String));
+			table.Columns.Add("ConsigneeFAX", typeof(String));
+			table.Columns.Add("ConsigneeMobile", typeof(String));
+			table.Columns.Add("ConsigneeEmail", typeof(String));
+			table.Columns.Add("ConsigneeMsn", typeof(String));
+			table.Columns.Add("ConsigneeInfo", typeof(String));
+			table.Columns.Add("NotifyPartyInfo", typeof(String));
+			table.Columns.Add("CargoID", typeof(String));
+			table.Columns.Add("CargoPIC", typeof(String));
+			table.Columns.Add("CargoTEL", typeof(String));
+			table.Columns.Add("CargoFAX", typeof(String));
+			table.Columns.Add("CargoMobile", typeof(String));
+			table.Columns.Add("CargoEmail", typeof(String));
+			table.Columns.Add("CargoMsn", typeof(String));
+			table.Columns.Add("SO", typeof(String));
+			table.Columns.Add("ClosingDate", typeof(DateTime));
+			table.Columns.Add("ETD", typeof(DateTime));
+			table.Columns.Add("ETA", typeof(DateTime));
+			table.Columns.Add("CarrierID", typeof(String));
+			table.Columns.Add("CarrierPIC", typeof(String));
+			table.Columns.Add("CarrierTEL", typeof(String));
+			table.Columns.Add("CarrierFAX", typeof(String));
+			table.Columns.Add("CarrierMobile", typeof(String));
+			table.Columns.Add("CarrierEmail", typeof(String));
+			table.Columns.Add("CarrierMsn", typeof(String));
+			table.Columns.Add("VesselID", typeof(String));
+			table.Columns.Add("VesselName", typeof(String));
+			table.Columns.Add("ShippingLine", typeof(String));
+			table.Columns.Add("POL", typeof(String));
+			table.Columns.Add("POD", typeof(String));
+			table.Columns.Add("DeliveryPlaceID", typeof(String));
+			table.Columns.Add("FinalDestination", typeof(String));
+			table.Columns.Add("AheadTransport", typeof(String));
+			table.Columns.Add("PlaceOfReceive", typeof(String));
+			table.Columns.Add("SecondVessel", typeof(String));
+			table.Columns.Add("SecondShippingLine", typeof(String));
+			table.Columns.Add("SecondETD", typeof(DateTime));
+			table.Columns.Add("SecondETA", typeof(DateTime));
+			table.Columns.Add("FreeHoldTime", typeof(String));
+			table.Columns.Add("FreeContainerTime", typeof(String));
+			table.Columns.Add("HouseBLNo", typeof(String));
+			table.Columns.Add("MasterBLNo", typeof(String));
+			table.Columns.Add("ReferenceNo", typeof(String));
+			table.Columns.Add("GoodsName", typeof(String));
+			table.Columns.Add("ShippingMark", typeof(String));
+			table.Columns.Add("ComDescribe", typeof(String));
+			table.Columns.Add("CustomsBrokerID", typeof(String));
+			table.Columns.Add("CustomsBrokerPIC", typeof(String));
+			table.Columns.Add("CustomsBrokerTEL", typeof(String));
+			table.Columns.Add("CustomsBrokerFAX", typeof(String));
+			table.Columns.Add("CustomsBrokerMobile", typeof(String));
+			table.Columns.Add("CustomsBrokerEmail", typeof(String));
+			table.Columns.Add("CustomsBrokerMsn", typeof(String));
+			table.Columns.Add("ClearanceDate", typeof(DateTime));
+			table.Columns.Add("WarehouseID", typeof(String));
+			table.Columns.Add("WarehousePIC", typeof(String));
+			table.Columns.Add("WarehouseTEL", typeof(String));
+			table.Columns.Add("WarehouseFAX", typeof(String));
+			table.Columns.Add("WarehouseMobile", typeof(String));
+			table.Columns.Add("WarehouseEmail", typeof(String));
+			table.Columns.Add("WarehouseMsn", typeof(String));
+			table.Columns.Add("WarehouseAddress", typeof(String));
+			table.Columns.Add("WarehouseNo", typeof(String));
+			table.Columns.Add("WHPickupTime", typeof(DateTime));
+			table.Columns.Add("WHEntryTime", typeof(DateTime));
+			table.Columns.Add("WHOtherInfo", typeof(String));
+			table.Columns.Add("WHFee", typeof(Decimal));
+			table.Columns.Add("WHFeeDetail", typeof(String));
+			table.Columns.Add("Pieces", typeof(Int32));
+			table.Columns.Add("PackTypeID", typeof(String));
+			table.Columns.Add("GrossWeight", typeof(Decimal));
+			table.Columns.Add("Measurement", typeof(Decimal));
+			table.Columns.Add("BranchID", typeof(String));
+			table.Columns.Add("Principal", typeof(String));
+			table.Columns.Add("SalesID", typeof(String));
+			table.Columns.Add("SourceID", typeof(String));
+			table.Columns.Add("ConsolID", typeof(String));
+			table.Columns.Add("FinishDate", typeof(DateTime));
+			table.Columns.Add("ReadyDate", typeof(DateTime));
+			table.Columns.Add("ContainerInfo", typeof(String));
+			table.Columns.Add("ContainerVolume", typeof(String));
+			table.Columns.Add("GrossProfit", typeof(Decimal));
+			table.Columns.Add("SettleFlagDate", typeof(DateTime));
+			table.Columns.Add("IsSettleModified", typeof(Boolean));
+			table.Columns.Add("JobStatusID", typeof(String));
+			table.Columns.Add("Creator", typeof(String));
+			table.Columns.Add("CreateTime", typeof(DateTime));
+			table.Columns.Add("UpdateID", typeof(String));
+			table.Columns.Add("UpdateTime", typeof(DateTime));
+			table.Columns.Add("TimeStamp", typeof(Byte[]));
+			table.Columns.Add("Memo", typeof(String));
+			table.Columns.Add("Memo1", typeof(String));
+			table.Columns.Add("IsBooking", typeof(Boolean));
+			table.Columns.Add("IsDoContainer", typeof(Boolean));
+			table.Columns.Add("IsNofify", typeof(Boolean));
+			table.Columns.Add("IsDischarged", typeof(Boolean));
+			table.Columns.Add("IsDoCustom", typeof(Boolean));
+			table.Columns.Add("IsDoBol", typeof(Boolean));
+			table.Columns.Add("IsDoFill", typeof(Boolean));
+			table.Columns.Add("IsTelexRelease", typeof(Boolean));
+			table.Columns.Add("IsDoBalance", typeof(Boolean));
+			table.Columns.Add("IsInvoice", typeof(Boolean));
+			table.Columns.Add("IsAuditing", typeof(Boolean));
+			table.Columns.Add("CustomsCompany", typeof(String));
+			table.Columns.Add("CavNumber", typeof(String));
+			table.Columns.Add("CoPrincipal", typeof(String));
+		}
+		#endregion
+	}
+}
