@@ -75,12 +75,12 @@ namespace DormeVan.DataAccess
 		#endregion
 
 		/// <summary>
-		/// Built on first use and cached in loadCommand. Later calls return whatever command that
-		/// field already holds.
+		/// Built on first use and cached in loadCommand; built again when the by-ID loader used
+		/// that field last.
 		/// </summary>
 		private SqlCommand GetLoadHKETruckByConditionCommand()
 		{
-			if (loadCommand == null)
+			if (loadCommand == null || loadCommand.CommandText != "GetHKETruckByCondition")
 			{
 				loadCommand = new SqlCommand("GetHKETruckByCondition", new SqlConnection(DormeVanConfiguration.ConnectionString));
 				loadCommand.CommandType = CommandType.StoredProcedure;
@@ -94,12 +94,12 @@ namespace DormeVan.DataAccess
 		}
 
 		/// <summary>
-		/// Shares the loadCommand cache with the condition loader, so the command built first is
-		/// the one kept.
+		/// Shares the loadCommand cache with the condition loader, so each rebuilds it when the
+		/// other ran last.
 		/// </summary>
 		private SqlCommand GetLoadHKETruckByHKETruckIDCommand()
 		{
-			if (loadCommand == null)
+			if (loadCommand == null || loadCommand.CommandText != "GetHKETruckByHKETruckID")
 			{
 				loadCommand = new SqlCommand("GetHKETruckByHKETruckID", new SqlConnection(DormeVanConfiguration.ConnectionString));
 				loadCommand.CommandType = CommandType.StoredProcedure;

@@ -66,12 +66,12 @@ namespace DormeVan.DataAccess
 		
 
 		/// <summary>
-		/// Lazily built and cached in loadCommand, a field it shares with the by-ID loader.
-		/// Whichever is built first stays cached.
+		/// Lazily built and cached in loadCommand, a field it shares with the by-ID loader, so it
+		/// is built again when the other loader ran last.
 		/// </summary>
 		private SqlCommand GetLoadIDConfigByConditionCommand()
 		{
-			if (loadCommand == null)
+			if (loadCommand == null || loadCommand.CommandText != "GetIDConfigByCondition")
 			{
 				loadCommand = new SqlCommand("GetIDConfigByCondition", new SqlConnection(DormeVanConfiguration.ConnectionString));
 				loadCommand.CommandType = CommandType.StoredProcedure;
@@ -85,7 +85,7 @@ namespace DormeVan.DataAccess
 
 		private SqlCommand GetLoadIDConfigByIDConfigIDCommand()
 		{
-			if (loadCommand == null)
+			if (loadCommand == null || loadCommand.CommandText != "GetIDConfigByIDConfigID")
 			{
 				loadCommand = new SqlCommand("GetIDConfigByIDConfigID", new SqlConnection(DormeVanConfiguration.ConnectionString));
 				loadCommand.CommandType = CommandType.StoredProcedure;
