@@ -50,6 +50,7 @@ namespace DormeVan.Tests
 				Assert.True(access.Update(loaded));
 				DataSet found = access.LoadByCondition(access.KeyColumn + " = '" + id + "' AND " + column + " = 'changed'");
 				Assert.Single(found.Tables[0].Rows);
+				Assert.Empty(TableAccess.Differences(loaded.Tables[0].Rows[0], found.Tables[0].Rows[0], notSaved));
 
 				found.Tables[0].Rows[0].Delete();
 				Assert.True(access.Update(found));

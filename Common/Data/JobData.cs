@@ -4,7 +4,7 @@ using System.Data;
 namespace DormeVan.Common.Data
 {
 	/// <summary>
-	/// Typed DataSet of the Job table; Jobs and JobExs load and save it.
+	/// Typed DataSet of the Job table; Jobs loads and saves it, JobExs saves it too.
 	/// </summary>
 	public class JobData : DataSet
 	{
