@@ -165,6 +165,11 @@ namespace DormeVan.Stubs.SqlServer
 				proc = server.FindProcedure(name);
 				if (proc == null)
 					throw new SqlError(2812, "Could not find stored procedure '" + name + "'.");
+				foreach (RpcParam sent in parms)
+				{
+					if (sent.Name != null && !proc.Params.Exists(x => string.Equals(x.Name, sent.Name, StringComparison.OrdinalIgnoreCase)))
+						throw new SqlError(8145, sent.Name + " is not a parameter for procedure " + proc.Name + ".");
+				}
 				foreach (ProcParam p in proc.Params)
 				{
 					RpcParam sent = parms.Find(x => string.Equals(x.Name, p.Name, StringComparison.OrdinalIgnoreCase));
