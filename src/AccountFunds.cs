@@ -312,6 +312,13 @@ namespace DormeVan.DataAccess
 				EventLogHelper.LogFailureAudit(EventString);
 				throw (eUpdateCommission);
 			}
+			finally
+			{
+				// the cached commands are bound to the caller's connection; rebuild them on next use
+				this.insertCommand = null;
+				this.updateCommand = null;
+				this.deleteCommand = null;
+			}
 
 			return true;
 		}
