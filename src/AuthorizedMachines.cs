@@ -284,6 +284,12 @@ namespace DormeVan.DataAccess
                 EventLogHelper.LogFailureAudit(logString);
 				throw (ex);
 			}
+			finally
+			{
+				insertCommand = null;
+				updateCommand = null;
+				deleteCommand = null;
+			}
 			return true;
 		}
 		#endregion		
