@@ -291,6 +291,12 @@ namespace DormeVan.DataAccess
 
 				throw (ex);
 			}
+			finally
+			{
+				insertCommand = null;
+				updateCommand = null;
+				deleteCommand = null;
+			}
 			return true;
 		}
 		#endregion		
