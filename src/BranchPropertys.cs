@@ -260,8 +260,8 @@ namespace DormeVan.DataAccess
 			if (dsCommand==null) throw new ObjectDisposedException(GetType().FullName);
 
 			dsCommand.InsertCommand = GetInsertCommand();
-			// The cached commands keep this connection and transaction after the call, so a later
-			// call of the other overload reuses them.
+			// The cached commands are dropped after the call, so a later call of the other
+			// overload builds its own commands again.
 			dsCommand.InsertCommand.Connection = conn;
 			dsCommand.UpdateCommand = GetUpdateCommand();
 			dsCommand.UpdateCommand.Connection = conn;
@@ -281,6 +281,12 @@ namespace DormeVan.DataAccess
 				string message = "BranchPropertys:UpdateBranchProperty:" + e.Message.ToString();
 				EventLogHelper.LogFailureAudit(message );
 				throw e;
+			}
+			finally
+			{
+				insertCommand = null;
+				updateCommand = null;
+				deleteCommand = null;
 			}
 			
 			// This overload returns true whenever no exception escapes. It does not check row
