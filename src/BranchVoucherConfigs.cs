@@ -348,12 +348,15 @@ namespace DormeVan.DataAccess
 			if (dsCommand == null)
 				throw new ObjectDisposedException(GetType().FullName);
 			dsCommand.InsertCommand = GetInsertCommand();
-			// The cached commands are re-pointed at the caller's connection. They keep that
-			// connection and transaction after this call returns.
+			// The cached commands are re-pointed at the caller's connection for this call. They get
+			// their own connection back, with no transaction, before this call returns.
+			SqlConnection insertConnection = dsCommand.InsertCommand.Connection;
 			dsCommand.InsertCommand.Connection = conn;
 			dsCommand.UpdateCommand = GetUpdateCommand();
+			SqlConnection updateConnection = dsCommand.UpdateCommand.Connection;
 			dsCommand.UpdateCommand.Connection = conn;
 			dsCommand.DeleteCommand = GetDeleteCommand();
+			SqlConnection deleteConnection = dsCommand.DeleteCommand.Connection;
 			dsCommand.DeleteCommand.Connection = conn;
 
 			dsCommand.InsertCommand.Transaction = tx;
@@ -362,7 +365,19 @@ namespace DormeVan.DataAccess
 
 			try
 			{
-				dsCommand.Update(branchvoucherconfigData,"BranchVoucherConfig");
+				try
+				{
+					dsCommand.Update(branchvoucherconfigData,"BranchVoucherConfig");
+				}
+				finally
+				{
+					dsCommand.InsertCommand.Transaction = null;
+					dsCommand.UpdateCommand.Transaction = null;
+					dsCommand.DeleteCommand.Transaction = null;
+					dsCommand.InsertCommand.Connection = insertConnection;
+					dsCommand.UpdateCommand.Connection = updateConnection;
+					dsCommand.DeleteCommand.Connection = deleteConnection;
+				}
 			}
 			catch(Exception e)
 			{
