@@ -309,10 +309,13 @@ namespace DormeVan.DataAccess
 			if (dsCommand==null) throw new ObjectDisposedException(GetType().FullName);
 
 			dsCommand.InsertCommand = GetInsertCommand();
+			SqlConnection insertConn = dsCommand.InsertCommand.Connection;
 			dsCommand.InsertCommand.Connection = conn;
 			dsCommand.UpdateCommand = GetUpdateCommand();
+			SqlConnection updateConn = dsCommand.UpdateCommand.Connection;
 			dsCommand.UpdateCommand.Connection = conn;
 			dsCommand.DeleteCommand = GetDeleteCommand();
+			SqlConnection deleteConn = dsCommand.DeleteCommand.Connection;
 			dsCommand.DeleteCommand.Connection = conn;
 			
 			dsCommand.InsertCommand.Transaction = tx;
@@ -328,6 +331,15 @@ namespace DormeVan.DataAccess
 				string message = "Branchs:UpdateBranch:" + e.Message.ToString();
 				EventLogHelper.LogFailureAudit(message );
 				throw e;
+			}
+			finally
+			{
+				dsCommand.InsertCommand.Transaction = null;
+				dsCommand.UpdateCommand.Transaction = null;
+				dsCommand.DeleteCommand.Transaction = null;
+				dsCommand.InsertCommand.Connection = insertConn;
+				dsCommand.UpdateCommand.Connection = updateConn;
+				dsCommand.DeleteCommand.Connection = deleteConn;
 			}
 			
 			// This returns true without AcceptChanges, because the caller's transaction may still
