@@ -283,8 +283,11 @@ namespace DormeVan.DataAccess
 			if (dsCommand==null)
 				throw new ObjectDisposedException(this.GetType().FullName);
 			dsCommand.InsertCommand = this.GetInsertCommand();
-			// The cached commands keep the caller's connection and transaction after this call
-			// returns; a later call without a transaction then runs against that connection.
+			// The cached commands use the caller's connection and transaction only during this
+			// call; their own connections are put back before it returns.
+			SqlConnection insertConn = dsCommand.InsertCommand.Connection;
+			SqlConnection updateConn = this.GetUpdateCommand().Connection;
+			SqlConnection deleteConn = this.GetDeleteCommand().Connection;
 			dsCommand.InsertCommand.Connection = conn;
 			dsCommand.UpdateCommand = this.GetUpdateCommand();
 			dsCommand.UpdateCommand.Connection = conn;
@@ -302,6 +305,15 @@ namespace DormeVan.DataAccess
 				string errMsg = "BusiTypes:UpdateBusiType:"+ex.Message.ToString();
 				EventLogHelper.LogFailureAudit(errMsg);
 				throw ex;
+			}
+			finally
+			{
+				dsCommand.InsertCommand.Transaction = null;
+				dsCommand.UpdateCommand.Transaction = null;
+				dsCommand.DeleteCommand.Transaction = null;
+				dsCommand.InsertCommand.Connection = insertConn;
+				dsCommand.UpdateCommand.Connection = updateConn;
+				dsCommand.DeleteCommand.Connection = deleteConn;
 			}
 			// Always returns true and never calls AcceptChanges, so the caller keeps the row
 			// states until it commits or rolls back tx.
