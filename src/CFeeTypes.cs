@@ -298,12 +298,15 @@ namespace DormeVan.DataAccess
 			if (dsCommand==null)
 				throw new ObjectDisposedException(this.GetType().FullName);
 			dsCommand.InsertCommand = this.GetInsertCommand();
-			// The cached commands keep the caller's connection and transaction after this call
-			// returns; a later call without a transaction then runs against that connection.
+			// The cached commands use the caller's connection and transaction only for this call;
+			// their own connections are put back when it returns.
+			SqlConnection insertConn = dsCommand.InsertCommand.Connection;
 			dsCommand.InsertCommand.Connection = conn;
 			dsCommand.UpdateCommand = this.GetUpdateCommand();
+			SqlConnection updateConn = dsCommand.UpdateCommand.Connection;
 			dsCommand.UpdateCommand.Connection = conn;
 			dsCommand.DeleteCommand = this.GetDeleteCommand();
+			SqlConnection deleteConn = dsCommand.DeleteCommand.Connection;
 			dsCommand.DeleteCommand.Connection = conn;
 			dsCommand.InsertCommand.Transaction = tx;
 			dsCommand.UpdateCommand.Transaction = tx;
@@ -317,6 +320,15 @@ namespace DormeVan.DataAccess
 				string errMsg = "CFeeTypes:UpdateCFeeType:"+ex.Message.ToString();
 				EventLogHelper.LogFailureAudit(errMsg);
 				throw ex;
+			}
+			finally
+			{
+				dsCommand.InsertCommand.Transaction = null;
+				dsCommand.InsertCommand.Connection = insertConn;
+				dsCommand.UpdateCommand.Transaction = null;
+				dsCommand.UpdateCommand.Connection = updateConn;
+				dsCommand.DeleteCommand.Transaction = null;
+				dsCommand.DeleteCommand.Connection = deleteConn;
 			}
 			// Always returns true and never calls AcceptChanges, so the caller keeps the row
 			// states until it commits or rolls back tx.
