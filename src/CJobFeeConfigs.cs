@@ -370,6 +370,12 @@ namespace DormeVan.DataAccess
 				//往上丟Exception
 				throw(ex);				
 			}
+			finally
+			{
+				insertCommand = null;
+				updateCommand = null;
+				deleteCommand = null;
+			}
 
 			return true;
 		}
