@@ -278,8 +278,8 @@ namespace DormeVan.DataAccess
 			if (this.dsCommand == null) throw (new System.ObjectDisposedException(GetType().FullName));
 
 			this.dsCommand.InsertCommand = GetInsertCommand(); 
-			// Connection and transaction are replaced on the cached commands, so later calls on
-			// this instance keep using the caller's connection until they overwrite it.
+			// Connection and transaction are replaced on the cached commands, which are dropped
+			// afterwards so later calls on this instance build them again on their own connection.
 			this.dsCommand.InsertCommand.Connection = conn;
 			this.dsCommand.UpdateCommand = GetUpdateCommand();
 			this.dsCommand.UpdateCommand.Connection = conn;
@@ -299,6 +299,12 @@ namespace DormeVan.DataAccess
 				string message ="CJobGoodss:UpdateCJobGoods:"+ e.Message.ToString();
 				EventLogHelper.LogFailureAudit(message);
 				throw e;
+			}
+			finally
+			{
+				this.insertCommand = null;
+				this.updateCommand = null;
+				this.deleteCommand = null;
 			}
 			// This overload skips the HasErrors check and AcceptChanges; committing and accepting
 			// are left to the caller, and true is always returned.
