@@ -268,7 +268,7 @@ namespace DormeVan.DataAccess
 			if (this.dsCommand == null) throw (new System.ObjectDisposedException(GetType().FullName));
 
 			this.dsCommand.InsertCommand = GetInsertCommand(); 
-			// The cached commands keep the caller's connection and transaction after this call.
+			// The commands use the caller's connection and transaction for this call only.
 			this.dsCommand.InsertCommand.Connection = conn;
 			this.dsCommand.UpdateCommand = GetUpdateCommand();
 			this.dsCommand.UpdateCommand.Connection = conn;
@@ -287,6 +287,12 @@ namespace DormeVan.DataAccess
 				string message ="CJobJoinPages:UpdateCJobJoinPage:"+ e.Message.ToString();
 				EventLogHelper.LogFailureAudit(message);
 				throw e;
+			}
+			finally
+			{
+				this.insertCommand = null;
+				this.updateCommand = null;
+				this.deleteCommand = null;
 			}
 			// Returns true without checking row errors or accepting changes; the caller commits or
 			// rolls back and accepts the data.
