@@ -284,8 +284,8 @@ namespace DormeVan.DataAccess
 				throw new ObjectDisposedException(GetType().FullName);
 
 			dsCommand.InsertCommand			    = GetInsertCommand();
-			// The commands are cached, so this connection and transaction stay on them after the
-			// call returns.
+			// The commands are cached, so they are dropped after the call and rebuilt with their own
+			// connection on next use.
 			dsCommand.InsertCommand.Connection	= conn;
 			dsCommand.UpdateCommand			    = GetUpdateCommand();
 			dsCommand.UpdateCommand.Connection	= conn;
@@ -303,6 +303,12 @@ namespace DormeVan.DataAccess
 				string message = "CJobLogs:UpdateCJobLog:"+ e.Message.ToString();
 				EventLogHelper.LogFailureAudit(message);
 				throw e;
+			}
+			finally
+			{
+				insertCommand = null;
+				updateCommand = null;
+				deleteCommand = null;
 			}
 			// Rows are not accepted here and keep their pending state. Row errors are not checked,
 			// so true only means no exception was thrown.
