@@ -312,8 +312,8 @@ namespace DormeVan.DataAccess
         }
 
         /// <summary>
-        /// The cached insert, update and delete commands keep this connection and transaction after
-        /// the call returns, so a later call to the other overload runs on them as well.
+        /// The cached insert, update and delete commands are returned to their own connections,
+        /// with no transaction, when the call returns.
         /// </summary>
         public bool UpdateCJobTruckPickInfo(DataSet cjobtruckpickinfoData, SqlTransaction tx, SqlConnection conn)
         {
@@ -321,14 +321,17 @@ namespace DormeVan.DataAccess
                 throw new ObjectDisposedException(base.GetType().FullName);
 
             this.dsCommand.InsertCommand = GetInsertCommand();
+            SqlConnection insertConn = this.dsCommand.InsertCommand.Connection;
             // Each command is moved onto the caller's connection so that all three can join the
             // transaction. A SqlCommand must share the transaction's connection.
             this.dsCommand.InsertCommand.Connection = conn;
 
             this.dsCommand.UpdateCommand = GetUpdateCommand();
+            SqlConnection updateConn = this.dsCommand.UpdateCommand.Connection;
             this.dsCommand.UpdateCommand.Connection = conn;
 
             this.dsCommand.DeleteCommand = GetDeleteCommand();
+            SqlConnection deleteConn = this.dsCommand.DeleteCommand.Connection;
             this.dsCommand.DeleteCommand.Connection = conn;
 
             this.dsCommand.InsertCommand.Transaction = tx;
@@ -344,6 +347,15 @@ namespace DormeVan.DataAccess
                 string errMsg = "CJobTruckPickInfos:UpdateCJobTruckPickInfo:" + e.Message.ToString();
                 EventLogHelper.LogFailureAudit(errMsg);
                 throw e;
+            }
+            finally
+            {
+                this.dsCommand.InsertCommand.Transaction = null;
+                this.dsCommand.UpdateCommand.Transaction = null;
+                this.dsCommand.DeleteCommand.Transaction = null;
+                this.dsCommand.InsertCommand.Connection = insertConn;
+                this.dsCommand.UpdateCommand.Connection = updateConn;
+                this.dsCommand.DeleteCommand.Connection = deleteConn;
             }
 
             // Unlike the other overload, this one does not check row errors and does not call
