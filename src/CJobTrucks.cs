@@ -347,6 +347,12 @@ namespace DormeVan.DataAccess
 				EventLogHelper.LogFailureAudit(errMsg);
 				throw e;
 			} 
+			finally
+			{
+				insertCommand = null;
+				updateCommand = null;
+				deleteCommand = null;
+			}
 			return true;
 		}
 		#endregion
