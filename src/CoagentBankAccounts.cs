@@ -294,9 +294,9 @@ namespace DormeVan.DataAccess
 		}
 		
 		/// <summary>
-		/// Moves the cached commands onto the caller's connection and transaction. Because the
-		/// commands are shared, a later call without a transaction still finds this connection and
-		/// transaction set on them.
+		/// Moves the cached commands onto the caller's connection and transaction. The cached
+		/// commands are dropped afterwards, so a later call builds fresh ones on their own
+		/// connections.
 		/// </summary>
 		public Boolean UpdateCoagentBankAccount (DataSet coagentbankaccountData,
 		                                    SqlTransaction tx,
@@ -327,6 +327,12 @@ namespace DormeVan.DataAccess
 					e.Message.ToString ();
 				EventLogHelper.LogFailureAudit (exceptionMessage);
 				throw e;
+			}
+			finally
+			{
+				insertCommand = null;
+				updateCommand = null;
+				deleteCommand = null;
 			}
 			// This overload returns true whenever Update does not throw. It never checks HasErrors
 			// and never accepts changes, so committing and accepting are left to the caller.
