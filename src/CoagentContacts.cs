@@ -243,6 +243,11 @@ namespace DormeVan.DataAccess
 			}
 			return deleteCommand;
 		}
+		private static void UseOwnConnection (SqlCommand command)
+		{
+			command.Transaction = null;
+			command.Connection = new SqlConnection (DormeVanConfiguration.ConnectionString);
+		}
 		
 		public CoagentContactData LoadCoagentContactByCondition ( String condition)
 		{
@@ -301,6 +306,9 @@ namespace DormeVan.DataAccess
 			dsCommand.InsertCommand = GetInsertCommand ();
 			dsCommand.UpdateCommand = GetUpdateCommand ();
 			dsCommand.DeleteCommand = GetDeleteCommand ();
+			UseOwnConnection (dsCommand.InsertCommand);
+			UseOwnConnection (dsCommand.UpdateCommand);
+			UseOwnConnection (dsCommand.DeleteCommand);
 			try {
 				dsCommand.Update (coagentcontactData, "CoagentContact");
 			} catch (Exception e) {
@@ -322,8 +330,8 @@ namespace DormeVan.DataAccess
 		}
 		
 		/// <summary>
-		/// Points the shared commands at the caller's connection and transaction, and they stay set
-		/// for later calls on this instance. The connection passed in must be the one the
+		/// Points the shared commands at the caller's connection and transaction; the plain overload
+		/// puts them back on their own connection. The connection passed in must be the one the
 		/// transaction belongs to.
 		/// </summary>
 		public Boolean UpdateCoagentContact (DataSet coagentcontactData,
