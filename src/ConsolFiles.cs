@@ -453,13 +453,16 @@ namespace DormeVan.DataAccess{
 
 			//首先设置其中的数据库连接命令与conn完全一致
 			dsCommand.InsertCommand = GetInsertCommand();
-			// The cached commands keep this connection and transaction after the call returns.
+			// The cached commands get their own connections back and lose tx when the call returns.
+			SqlConnection insertConn = dsCommand.InsertCommand.Connection;
 			dsCommand.InsertCommand.Connection=conn;
 
 			dsCommand.UpdateCommand = GetUpdateCommand();
+			SqlConnection updateConn = dsCommand.UpdateCommand.Connection;
 			dsCommand.UpdateCommand.Connection=conn;
 
 			dsCommand.DeleteCommand = GetDeleteCommand();
+			SqlConnection deleteConn = dsCommand.DeleteCommand.Connection;
 			dsCommand.DeleteCommand.Connection=conn;
 
 			//将transaction附给每一个sql命令对象
@@ -480,6 +483,15 @@ namespace DormeVan.DataAccess{
 				string errStr="ConsolFiles:UpdateConsolFile:" + e.Message.ToString() ;
 				EventLogHelper.LogFailureAudit(errStr);
 				throw e;
+			}
+			finally
+			{
+				insertCommand.Transaction = null;
+				updateCommand.Transaction = null;
+				deleteCommand.Transaction = null;
+				insertCommand.Connection = insertConn;
+				updateCommand.Connection = updateConn;
+				deleteCommand.Connection = deleteConn;
 			}
 			return true;
 		}
