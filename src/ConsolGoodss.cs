@@ -369,7 +369,7 @@ namespace DormeVan.DataAccess{
 
 			//首先设置其中的数据库连接命令与conn完全一致
 			dsCommand.InsertCommand = GetInsertCommand();
-			// The cached commands stay bound to conn and tx after this call.
+			// The cached commands are bound to conn and tx for this call only.
 			dsCommand.InsertCommand.Connection=conn;
 
 			dsCommand.UpdateCommand = GetUpdateCommand();
@@ -393,6 +393,13 @@ namespace DormeVan.DataAccess{
 				string errStr="ConsolGoodss:UpdateConsolGoods:" + e.Message.ToString() ;
 				EventLogHelper.LogFailureAudit(errStr);
 				throw e;
+			}
+			finally
+			{
+				// Later calls build fresh commands with their own connection.
+				insertCommand = null;
+				updateCommand = null;
+				deleteCommand = null;
 			}
 			return true;
 		}
