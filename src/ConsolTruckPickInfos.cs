@@ -301,13 +301,16 @@ namespace DormeVan.DataAccess
 				throw new ObjectDisposedException(this.GetType().FullName);
 
 			dsCommand.InsertCommand = GetInsertCommand();
-			// Setting the connection replaces the one each cached command was created with. Later
-			// calls to the other overload then also use this connection, which may by then be
-			// closed or belong to a finished transaction.
+			// Setting the connection replaces the one each cached command was created with. The
+			// original connections are put back once the update is done, so the other overload
+			// keeps using its own connection.
+			SqlConnection insertConn = dsCommand.InsertCommand.Connection;
 			dsCommand.InsertCommand.Connection = conn;
 			dsCommand.UpdateCommand = GetUpdateCommand();
+			SqlConnection updateConn = dsCommand.UpdateCommand.Connection;
 			dsCommand.UpdateCommand.Connection = conn;
 			dsCommand.DeleteCommand = GetDeleteCommand();
+			SqlConnection deleteConn = dsCommand.DeleteCommand.Connection;
 			dsCommand.DeleteCommand.Connection = conn;
 			
 			dsCommand.InsertCommand.Transaction = tx;
@@ -323,6 +326,15 @@ namespace DormeVan.DataAccess
 				string strMsg = "ConsolTruckPickInfos:UpdateConsolTruckPickInfo:" + e.Message.ToString();
 				EventLogHelper.LogFailureAudit(strMsg);
 				throw e;
+			}
+			finally
+			{
+				dsCommand.InsertCommand.Transaction = null;
+				dsCommand.InsertCommand.Connection = insertConn;
+				dsCommand.UpdateCommand.Transaction = null;
+				dsCommand.UpdateCommand.Connection = updateConn;
+				dsCommand.DeleteCommand.Transaction = null;
+				dsCommand.DeleteCommand.Connection = deleteConn;
 			}
 			// Always returns true, and AcceptChanges is never called here. Rows stay marked as
 			// changed, so the caller has to accept them after commit, or they will be written
