@@ -340,9 +340,9 @@ namespace DormeVan.DataAccess
 				throw new ObjectDisposedException(this.GetType().FullName);
 
 			dsCommand.InsertCommand = GetInsertCommand();
-			// This overwrites the connection on the cached commands. The overload without a
-			// transaction will then reuse the caller's connection, and that connection may be
-			// closed or still bound to this transaction.
+			// This overwrites the connection on the cached commands. They are released from the
+			// cache below, so the overload without a transaction builds new ones on its own
+			// connection.
 			dsCommand.InsertCommand.Connection = conn;
 			dsCommand.UpdateCommand = GetUpdateCommand();
 			dsCommand.UpdateCommand.Connection = conn;
@@ -352,6 +352,9 @@ namespace DormeVan.DataAccess
 			dsCommand.InsertCommand.Transaction = tx;
 			dsCommand.UpdateCommand.Transaction = tx;
 			dsCommand.DeleteCommand.Transaction = tx;
+			this.insertCommand = null;
+			this.updateCommand = null;
+			this.deleteCommand = null;
 
 			try
 			{  // Update the Database
