@@ -122,13 +122,13 @@ namespace DormeVan.DataAccess
            param.ParameterName = "@" + dc.ColumnName;
            param.SourceColumn  = dc.ColumnName;
 
-           // Only bool columns map to Bit. Every other type is sent as NVarChar of size 128.
+           // Only bool columns map to Bit. Every other type is sent as NVarChar of unlimited size.
            if (dc.DataType == typeof(bool)) 
                param.SqlDbType	= SqlDbType.Bit;
            else
            {
                param.SqlDbType = System.Data.SqlDbType.NVarChar;
-               param.Size		= 128;
+               param.Size		= -1;
            }
 
            return param;
