@@ -187,6 +187,11 @@ namespace DormeVan.DataAccess
 			}
 			return this.deleteCommand;
         }
+        private static void RestoreCommand(SqlCommand command, SqlConnection connection)
+        {
+            command.Transaction = null;
+            command.Connection = connection;
+        }
         #endregion
         #region Methods
         /// <summary>
@@ -289,12 +294,15 @@ namespace DormeVan.DataAccess
 				throw new System.ObjectDisposedException(GetType().FullName);
 
 			dsCommand.InsertCommand = GetInsertCommand();
-			// Assigning the caller's connection replaces the cached one on these commands, so
-			// later calls to the first overload also use it.
+			// The caller's connection is used by these commands only for this call; the cached
+			// connections are put back afterwards for the first overload.
+			SqlConnection insertConn = dsCommand.InsertCommand.Connection;
 			dsCommand.InsertCommand.Connection = conn;
 			dsCommand.UpdateCommand = GetUpdateCommand();
+			SqlConnection updateConn = dsCommand.UpdateCommand.Connection;
 			dsCommand.UpdateCommand.Connection = conn;
 			dsCommand.DeleteCommand = GetDeleteCommand();
+			SqlConnection deleteConn = dsCommand.DeleteCommand.Connection;
 			dsCommand.DeleteCommand.Connection = conn;
 
 			dsCommand.InsertCommand.Transaction = tx;
@@ -310,6 +318,12 @@ namespace DormeVan.DataAccess
 				string errorMsg = "ExchangeRates:UpdateExchangeRate:" + e.Message.ToString();
 				DormeVan.Common.EventLogHelper.LogFailureAudit(errorMsg);
 				throw e;
+			}
+			finally
+			{
+				RestoreCommand(dsCommand.InsertCommand, insertConn);
+				RestoreCommand(dsCommand.UpdateCommand, updateConn);
+				RestoreCommand(dsCommand.DeleteCommand, deleteConn);
 			}
 
 			// Always returns true; changes are not accepted here, so row states stay pending until
