@@ -283,7 +283,10 @@ namespace DormeVan.DataAccess
 			if(dsCommand == null) throw new ObjectDisposedException(GetType().FullName);
 
 			dsCommand.InsertCommand = GetInsertCommand();
-			// The cached commands keep this connection and transaction after the call returns.
+			// The cached commands use this connection and transaction for this call only.
+			SqlConnection insertConn = dsCommand.InsertCommand.Connection;
+			SqlConnection updateConn = GetUpdateCommand().Connection;
+			SqlConnection deleteConn = GetDeleteCommand().Connection;
 			dsCommand.InsertCommand.Connection = conn;
 			dsCommand.UpdateCommand = GetUpdateCommand();
 			dsCommand.UpdateCommand.Connection = conn;
@@ -302,6 +305,15 @@ namespace DormeVan.DataAccess
 				string exp = "FTContainerNumbers:UpdateFTContainerNumber:" + e.Message.ToString();
 				EventLogHelper.LogFailureAudit(exp);
 				throw e;
+			}
+			finally
+			{
+				insertCommand.Transaction = null;
+				updateCommand.Transaction = null;
+				deleteCommand.Transaction = null;
+				insertCommand.Connection = insertConn;
+				updateCommand.Connection = updateConn;
+				deleteCommand.Connection = deleteConn;
 			}
 			// Changes are not accepted here, so the rows stay pending until the caller accepts
 			// them, for example after commit.
