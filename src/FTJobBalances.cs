@@ -343,8 +343,8 @@ namespace DormeVan.DataAccess
 			if(dsCommand == null) throw new ObjectDisposedException(GetType().FullName);
 
 			dsCommand.InsertCommand = GetInsertCommand();
-			// The command's connection is replaced permanently, and the caller's connection then
-			// stays attached for later calls.
+			// The command's connection is replaced for this call only. The cached commands are
+			// dropped afterwards, so later calls build fresh ones.
 			dsCommand.InsertCommand.Connection = conn;
 			dsCommand.UpdateCommand = GetUpdateCommand();
 			dsCommand.UpdateCommand.Connection = conn;
@@ -365,6 +365,12 @@ namespace DormeVan.DataAccess
 				string exp = "FTJobBalances:UpdateFTJobBalance:" + e.Message.ToString();
 				EventLogHelper.LogFailureAudit(exp);
 				throw e;
+			}
+			finally
+			{
+				insertCommand = null;
+				updateCommand = null;
+				deleteCommand = null;
 			}
 			// No AcceptChanges here. Rows stay modified so that a rolled-back transaction can be
 			// retried from the same dataset.
