@@ -279,12 +279,15 @@ namespace DormeVan.DataAccess
                 throw new ObjectDisposedException(GetType().FullName);
 
             dsCommand.InsertCommand = GetInsertCommand();
-            // The cached commands are reassigned here and keep this connection and transaction
-            // afterwards. A later call to the one-argument overload reuses them as they are.
+            // The cached commands use this connection and transaction only for this call and
+            // get their own connections back afterwards.
+            SqlConnection insertConn = dsCommand.InsertCommand.Connection;
             dsCommand.InsertCommand.Connection = conn;
             dsCommand.UpdateCommand = GetUpdateCommand();
+            SqlConnection updateConn = dsCommand.UpdateCommand.Connection;
             dsCommand.UpdateCommand.Connection = conn;
             dsCommand.DeleteCommand = GetDeleteCommand();
+            SqlConnection deleteConn = dsCommand.DeleteCommand.Connection;
             dsCommand.DeleteCommand.Connection = conn;
 
             dsCommand.InsertCommand.Transaction = tx;
@@ -300,6 +303,15 @@ namespace DormeVan.DataAccess
                 string strEvent = "FileConfigs:UpdateFileConfig:" + ex.Message.ToString();
                 EventLogHelper.LogFailureAudit(strEvent);
                 throw ex;
+            }
+            finally
+            {
+                dsCommand.InsertCommand.Transaction = null;
+                dsCommand.UpdateCommand.Transaction = null;
+                dsCommand.DeleteCommand.Transaction = null;
+                dsCommand.InsertCommand.Connection = insertConn;
+                dsCommand.UpdateCommand.Connection = updateConn;
+                dsCommand.DeleteCommand.Connection = deleteConn;
             }
 
             // Always returns true once Update returns. Row errors are not checked and
