@@ -279,8 +279,8 @@ namespace DormeVan.DataAccess
                 throw new ObjectDisposedException(GetType().FullName);
 
             dsCommand.InsertCommand = GetInsertCommand();
-            // The cached commands keep this connection and transaction after the call, and the
-            // one-argument overload reuses them.
+            // The cached commands use this connection and transaction for this call only; they
+            // are dropped afterwards so the one-argument overload builds its own.
             dsCommand.InsertCommand.Connection = conn;
             dsCommand.UpdateCommand = GetUpdateCommand();
             dsCommand.UpdateCommand.Connection = conn;
@@ -300,6 +300,12 @@ namespace DormeVan.DataAccess
                 string strEvent = "FinanceSystemTypes:UpdateFinanceSystemType:" + ex.Message.ToString();
                 EventLogHelper.LogFailureAudit(strEvent);
                 throw ex;
+            }
+            finally
+            {
+                insertCommand = null;
+                updateCommand = null;
+                deleteCommand = null;
             }
 
             // Returns true whenever Update does not throw. Row errors are ignored here and changes
