@@ -447,6 +447,14 @@ namespace DormeVan.DataAccess
 				EventLogHelper.LogFailureAudit(sMsg);
 				throw e;
 			}
+			finally
+			{
+				// These commands are now bound to the caller's connection and transaction, so the
+				// next call builds fresh ones on their own connections.
+				insertCommand = null;
+				updateCommand = null;
+				deleteCommand = null;
+			}
 
 			// No AcceptChanges happens here, and the error state is not checked. The rows stay
 			// pending until the caller decides, for example after commit, since a rollback would
