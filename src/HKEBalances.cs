@@ -400,8 +400,8 @@ namespace DormeVan.DataAccess
 			// fails while that transaction is open.
 			dsCommand.InsertCommand.Transaction = tx;
 			dsCommand.UpdateCommand.Transaction = tx;
-			// These settings stay on the cached commands after the call, and later saves on this
-			// instance reuse them.
+			// The cached commands are dropped after the call, so later saves on this instance
+			// build new ones on their own connections.
 			dsCommand.DeleteCommand.Transaction = tx;
 		  
 			//----------------------------------------------
@@ -415,6 +415,12 @@ namespace DormeVan.DataAccess
 				string error="HKEBalances:UpdateHKEBalance:"+exp.Message.ToString();
 				EventLogHelper.LogFailureAudit(error);
 				throw exp;
+			}
+			finally
+			{
+				insertCommand = null;
+				updateCommand = null;
+				deleteCommand = null;
 			}
 
 			// Changes are not accepted here, so after a rollback the rows remain pending and can
