@@ -293,6 +293,10 @@ namespace DormeVan.DataAccess
 			if (dsCommand == null) 
 				throw new ObjectDisposedException(GetType().FullName);
 
+			SqlConnection insertConn = GetInsertCommand().Connection;
+			SqlConnection updateConn = GetUpdateCommand().Connection;
+			SqlConnection deleteConn = GetDeleteCommand().Connection;
+
 			dsCommand.InsertCommand = GetInsertCommand();
 			dsCommand.InsertCommand.Connection = conn;
 
@@ -315,6 +319,15 @@ namespace DormeVan.DataAccess
 				string errorMsg = "HKEDispatchs:UpdateHKEDispatch:"+ex.Message.ToString();
 				EventLogHelper.LogFailureAudit( errorMsg  );
 				throw ex;
+			}
+			finally
+			{
+				dsCommand.InsertCommand.Transaction = null;
+				dsCommand.InsertCommand.Connection = insertConn;
+				dsCommand.UpdateCommand.Transaction = null;
+				dsCommand.UpdateCommand.Connection = updateConn;
+				dsCommand.DeleteCommand.Transaction = null;
+				dsCommand.DeleteCommand.Connection = deleteConn;
 			}
 			return true;
 		}
