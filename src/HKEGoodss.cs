@@ -374,6 +374,9 @@ namespace DormeVan.DataAccess
 
 			//　接続オブジェクト/コマンドオブジェクトの生成
 			dsCommand.InsertCommand = GetInsertCommand();
+			SqlConnection insertConn = insertCommand.Connection;
+			SqlConnection updateConn = GetUpdateCommand().Connection;
+			SqlConnection deleteConn = GetDeleteCommand().Connection;
 			// The cached commands were built on their own connections; here they are moved onto
 			// the caller's connection, because a command given a transaction must run on that
 			// transaction's connection.
@@ -401,6 +404,15 @@ namespace DormeVan.DataAccess
 
 				// エラー情報を上位層に返却
 				throw ex;
+			}
+			finally
+			{
+				insertCommand.Transaction = null;
+				updateCommand.Transaction = null;
+				deleteCommand.Transaction = null;
+				insertCommand.Connection = insertConn;
+				updateCommand.Connection = updateConn;
+				deleteCommand.Connection = deleteConn;
 			}
 
 			// This overload neither checks HasErrors nor calls AcceptChanges, so the rows keep
