@@ -406,14 +406,16 @@ namespace DormeVan.DataAccess
 			if (this.dsCommand == null)
 				throw (new System.ObjectDisposedException(this.GetType().FullName));
             
-			// The cached commands keep this connection and transaction after the call returns. Any
-			// later save through this instance, including the overload without a transaction,
-			// sends its statements to them.
+			// The cached commands use this connection and transaction only for this call. Their
+			// own connections are put back before the call returns.
 			dsCommand.InsertCommand = GetInsertCommand();
+			SqlConnection insertConn = dsCommand.InsertCommand.Connection;
 			dsCommand.InsertCommand.Connection = conn;
             dsCommand.UpdateCommand = GetUpdateCommand();
+			SqlConnection updateConn = dsCommand.UpdateCommand.Connection;
 			dsCommand.UpdateCommand.Connection = conn;
             dsCommand.DeleteCommand = GetDeleteCommand();
+			SqlConnection deleteConn = dsCommand.DeleteCommand.Connection;
 			dsCommand.DeleteCommand.Connection = conn;
 			dsCommand.InsertCommand.Transaction = tx;
 			dsCommand.UpdateCommand.Transaction = tx;
@@ -428,6 +430,15 @@ namespace DormeVan.DataAccess
                 string errStr = "HKEOrders:UpdateHKEOrder:" + e.Message.ToString();
                 EventLogHelper.LogFailureAudit(errStr);
                 throw (e);
+            }
+            finally
+            {
+                this.insertCommand.Transaction = null;
+                this.insertCommand.Connection = insertConn;
+                this.updateCommand.Transaction = null;
+                this.updateCommand.Connection = updateConn;
+                this.deleteCommand.Transaction = null;
+                this.deleteCommand.Connection = deleteConn;
             }
             // Changes are never accepted here. The caller calls AcceptChanges after committing, so
             // a rollback still leaves the rows marked for resending.
