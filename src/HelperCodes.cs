@@ -332,8 +332,8 @@ namespace DormeVan.DataAccess
 			// run it on a connection that has a pending transaction.
 			dsCommand.InsertCommand.Transaction = tx;
 			dsCommand.UpdateCommand.Transaction = tx;
-			// The cached commands keep this connection and transaction after this call returns,
-			// and the parameterless overload reuses them.
+			// The cached commands are dropped after this call returns, so the parameterless
+			// overload builds its own.
 			dsCommand.DeleteCommand.Transaction = tx;
 		  
 			//----------------------------------------------
@@ -346,6 +346,12 @@ namespace DormeVan.DataAccess
 				string error="HelperCodes:UpdateHelperCode:"+exp.Message.ToString();
 				EventLogHelper.LogFailureAudit(error);
 				throw exp;
+			}
+			finally
+			{
+				insertCommand = null;
+				updateCommand = null;
+				deleteCommand = null;
 			}
 
 			// AcceptChanges is not called here, so the rows stay pending until the caller decides
