@@ -263,9 +263,8 @@ namespace DormeVan.DataAccess
 				throw new ObjectDisposedException(this.GetType().FullName);
 			}
 	
-			// The commands are cached, so after the transactional overload has run they still
-			// point at the caller's connection and transaction; this overload reuses whatever was
-			// last assigned.
+			// The commands are cached; the transactional overload drops its copies after use, so
+			// these are recreated with their own connections and no transaction when needed.
 			dsCommand.InsertCommand = GetInsertCommand();
 			dsCommand.UpdateCommand = GetUpdateCommand();
 			dsCommand.DeleteCommand = GetDeleteCommand();
@@ -334,6 +333,12 @@ namespace DormeVan.DataAccess
 				EventLogHelper.LogFailureAudit(strMessage);
 				throw ex;
 			}			
+			finally
+			{
+				insertCommand = null;
+				updateCommand = null;
+				deleteCommand = null;
+			}
 			// The caller's transaction may still roll back, so changes are not accepted here and
 			// row errors are not checked; the caller decides when to commit and accept.
 			return true;
