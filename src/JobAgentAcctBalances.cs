@@ -321,13 +321,15 @@ namespace DormeVan.DataAccess
 				throw new ObjectDisposedException(GetType().FullName);
 
 			dsCommand.InsertCommand = GetInsertCommand();
-			// These commands are cached, so the caller's connection and transaction stay attached
-			// to them for any later call on this instance, including the overload without a
-			// transaction.
+			// These commands are cached, so the caller's connection and transaction are attached
+			// only for this call, and the previous connections are put back afterwards.
+			SqlConnection insertConn = dsCommand.InsertCommand.Connection;
 			dsCommand.InsertCommand.Connection = conn;
 			dsCommand.UpdateCommand =  GetUpdateCommand();
+			SqlConnection updateConn = dsCommand.UpdateCommand.Connection;
 			dsCommand.UpdateCommand.Connection = conn;
 			dsCommand.DeleteCommand = GetDeleteCommand();
+			SqlConnection deleteConn = dsCommand.DeleteCommand.Connection;
 			dsCommand.DeleteCommand.Connection = conn;
 			dsCommand.InsertCommand.Transaction = tx;
 			dsCommand.UpdateCommand.Transaction = tx;
@@ -340,6 +342,15 @@ namespace DormeVan.DataAccess
 				strErrMsg="JobAgentAcctBalances:UpdateJobAgentAcctBalance:" + e.Message.ToString();
 				EventLogHelper.LogFailureAudit(strErrMsg);		
 				throw e; 
+			}
+			finally
+			{
+				dsCommand.InsertCommand.Transaction = null;
+				dsCommand.UpdateCommand.Transaction = null;
+				dsCommand.DeleteCommand.Transaction = null;
+				dsCommand.InsertCommand.Connection = insertConn;
+				dsCommand.UpdateCommand.Connection = updateConn;
+				dsCommand.DeleteCommand.Connection = deleteConn;
 			}
 			
 			// Returns true without looking at HasErrors, unlike the overload above.
