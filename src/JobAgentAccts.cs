@@ -252,8 +252,8 @@ namespace DormeVan.DataAccess
 
 			// Configure the data adapter's command properties
 			this.dsCommand.InsertCommand = this.GetInsertCommand();
-			// The cached commands keep conn and tx after this call, so later calls on the same
-			// instance reuse them.
+			// The cached commands are dropped after this call, so later calls on the same
+			// instance build new ones on their own connections.
 			this.dsCommand.InsertCommand.Connection = conn;
 			this.dsCommand.UpdateCommand = this.GetUpdateCommand();
 			this.dsCommand.UpdateCommand.Connection = conn;
@@ -276,6 +276,12 @@ namespace DormeVan.DataAccess
 				string errorMsg = "JobAgentAccts:UpdateJobAgentAcct:" + exc.Message.ToString() ;
 				EventLogHelper.LogFailureAudit(errorMsg);
 				throw exc;
+			}
+			finally
+			{
+				this.insertCommand = null;
+				this.updateCommand = null;
+				this.deleteCommand = null;
 			}
 
 			return true;
