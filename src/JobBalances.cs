@@ -346,12 +346,15 @@ namespace DormeVan.DataAccess
 
 			// Configure the data adapter's command properties
 			this.dsCommand.InsertCommand = this.GetInsertCommand();
-			// The cached commands keep conn and tx after this call, so later calls on the same
-			// instance reuse them.
+			// The cached commands use conn and tx only for this call, and get their own
+			// connections back afterwards.
+			SqlConnection insertConn = this.dsCommand.InsertCommand.Connection;
 			this.dsCommand.InsertCommand.Connection = conn;
 			this.dsCommand.UpdateCommand = this.GetUpdateCommand();
+			SqlConnection updateConn = this.dsCommand.UpdateCommand.Connection;
 			this.dsCommand.UpdateCommand.Connection = conn;
 			this.dsCommand.DeleteCommand = this.GetDeleteCommand();
+			SqlConnection deleteConn = this.dsCommand.DeleteCommand.Connection;
 			this.dsCommand.DeleteCommand.Connection = conn;
 			
 			// SqlClient requires a command on a connection with an open transaction to carry that
@@ -370,6 +373,15 @@ namespace DormeVan.DataAccess
 				string errorMsg = "JobBalances:UpdateJobBalance:" + exc.Message.ToString() ;
 				EventLogHelper.LogFailureAudit(errorMsg);
 				throw exc;
+			}
+			finally
+			{
+				this.dsCommand.InsertCommand.Transaction = null;
+				this.dsCommand.InsertCommand.Connection = insertConn;
+				this.dsCommand.UpdateCommand.Transaction = null;
+				this.dsCommand.UpdateCommand.Connection = updateConn;
+				this.dsCommand.DeleteCommand.Transaction = null;
+				this.dsCommand.DeleteCommand.Connection = deleteConn;
 			}
 
 			// This returns true whenever Update does not throw. The dataset's error state is not
