@@ -41,6 +41,7 @@ namespace DormeVan.DataAccess
         private SqlCommand insertCommand;
         private SqlCommand updateCommand;
         private SqlCommand deleteCommand;
+        private bool commandsBoundToCaller;
 
 
         #endregion
@@ -279,6 +280,13 @@ namespace DormeVan.DataAccess
             dsCommand.InsertCommand = GetInsertCommand();
             dsCommand.UpdateCommand = GetUpdateCommand();
             dsCommand.DeleteCommand = GetDeleteCommand();
+            if (commandsBoundToCaller)
+            {
+                RebindOwnConnection(dsCommand.InsertCommand);
+                RebindOwnConnection(dsCommand.UpdateCommand);
+                RebindOwnConnection(dsCommand.DeleteCommand);
+                commandsBoundToCaller = false;
+            }
 
 
             try
@@ -337,6 +345,7 @@ namespace DormeVan.DataAccess
             dsCommand.InsertCommand.Transaction = tx;
             dsCommand.UpdateCommand.Transaction = tx;
             dsCommand.DeleteCommand.Transaction = tx;
+            commandsBoundToCaller = true;
 
             try
             {
@@ -354,6 +363,12 @@ namespace DormeVan.DataAccess
 
             // Always returns true, because any failure is raised as an exception.
             return true;
+        }
+
+        private static void RebindOwnConnection(SqlCommand cmd)
+        {
+            cmd.Transaction = null;
+            cmd.Connection = new SqlConnection(DormeVanConfiguration.ConnectionString);
         }
 
 		#endregion // Methods
