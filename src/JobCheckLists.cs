@@ -268,15 +268,18 @@ namespace DormeVan.DataAccess
 			// Prepare the Data dapter
 			dsCommand.InsertCommand = GetInsertCommand(); 
             // The cached commands are moved onto the caller's connection. The connection each one
-            // was first created with is no longer referenced.
+            // was first created with is kept and given back after the update.
+            SqlConnection insertConn = dsCommand.InsertCommand.Connection;
             dsCommand.InsertCommand.Connection = conn;
 			dsCommand.UpdateCommand = GetUpdateCommand();
+            SqlConnection updateConn = dsCommand.UpdateCommand.Connection;
             dsCommand.UpdateCommand.Connection = conn;
 			dsCommand.DeleteCommand = GetDeleteCommand();
+            SqlConnection deleteConn = dsCommand.DeleteCommand.Connection;
             dsCommand.DeleteCommand.Connection = conn;
             // A transaction must be set whenever the connection has an open transaction, or
             // SqlClient rejects the command. The commands keep this connection and transaction
-            // until they are reassigned.
+            // until the update below finishes.
             dsCommand.InsertCommand.Transaction = tx;
             dsCommand.UpdateCommand.Transaction = tx;
             dsCommand.DeleteCommand.Transaction = tx;
@@ -292,6 +295,15 @@ namespace DormeVan.DataAccess
 				string msg = "JobCheckLists:UpdateJobCheckList:" + exp.Message.ToString();
 				Common.EventLogHelper.LogFailureAudit(msg);
 				throw exp;
+			}
+			finally
+			{
+				dsCommand.InsertCommand.Transaction = null;
+				dsCommand.UpdateCommand.Transaction = null;
+				dsCommand.DeleteCommand.Transaction = null;
+				dsCommand.InsertCommand.Connection = insertConn;
+				dsCommand.UpdateCommand.Connection = updateConn;
+				dsCommand.DeleteCommand.Connection = deleteConn;
 			}
 			// Always true once Update returns. Failures surface only as exceptions.
 			return true;
