@@ -250,12 +250,15 @@ namespace DormeVan.DataAccess
 			
 			// Prepare the Data dapter
 			dsCommand.InsertCommand = GetInsertCommand(); 
-            // The cached commands are moved onto the caller's connection and keep it, along with
-            // the transaction, until reassigned.
+            // The cached commands are moved onto the caller's connection and transaction for this
+            // call, and their own connections are restored afterwards.
+            SqlConnection insertConn = dsCommand.InsertCommand.Connection;
             dsCommand.InsertCommand.Connection = conn;
 			dsCommand.UpdateCommand = GetUpdateCommand();
+            SqlConnection updateConn = dsCommand.UpdateCommand.Connection;
             dsCommand.UpdateCommand.Connection = conn;
 			dsCommand.DeleteCommand = GetDeleteCommand();
+            SqlConnection deleteConn = dsCommand.DeleteCommand.Connection;
             dsCommand.DeleteCommand.Connection = conn;
             // SqlClient requires the command's Transaction to match the connection's open
             // transaction.
@@ -274,6 +277,15 @@ namespace DormeVan.DataAccess
 				string msg = "JobCoPrincipals:UpdateJobCoPrincipal:" + exp.Message.ToString();
 				Common.EventLogHelper.LogFailureAudit(msg);
 				throw exp;
+			}
+			finally
+			{
+				dsCommand.InsertCommand.Transaction = null;
+				dsCommand.InsertCommand.Connection = insertConn;
+				dsCommand.UpdateCommand.Transaction = null;
+				dsCommand.UpdateCommand.Connection = updateConn;
+				dsCommand.DeleteCommand.Transaction = null;
+				dsCommand.DeleteCommand.Connection = deleteConn;
 			}
 			// Returns true whenever Update does not throw. Row errors do not change the result.
 			return true;
