@@ -438,13 +438,15 @@ namespace DormeVan.DataAccess
                 throw new ObjectDisposedException(this.GetType().FullName);
 
             dsCommand.InsertCommand = GetInsertCommand();
-            // Each cached command is pointed at the caller's connection, and that assignment stays
-            // on the cached object. A later call of the one-argument overload would still use this
-            // connection and transaction.
+            // Each cached command is pointed at the caller's connection for this call only. Its
+            // own connection is put back afterwards, and the transaction is cleared.
+            SqlConnection insertConn = dsCommand.InsertCommand.Connection;
             dsCommand.InsertCommand.Connection = conn;
             dsCommand.UpdateCommand = GetUpdateCommand();
+            SqlConnection updateConn = dsCommand.UpdateCommand.Connection;
             dsCommand.UpdateCommand.Connection = conn;
             dsCommand.DeleteCommand = GetDeleteCommand();
+            SqlConnection deleteConn = dsCommand.DeleteCommand.Connection;
             dsCommand.DeleteCommand.Connection = conn;
 
             // SqlClient requires a command's Transaction to belong to its Connection. tx must come
@@ -462,6 +464,15 @@ namespace DormeVan.DataAccess
                 String logInfo ="JobTrucks:UpdateJobTruck:" + e.Message.ToString();
                 DormeVan.Common.EventLogHelper.LogFailureAudit(logInfo);
                 throw e;
+            }
+            finally
+            {
+                dsCommand.InsertCommand.Transaction = null;
+                dsCommand.UpdateCommand.Transaction = null;
+                dsCommand.DeleteCommand.Transaction = null;
+                dsCommand.InsertCommand.Connection = insertConn;
+                dsCommand.UpdateCommand.Connection = updateConn;
+                dsCommand.DeleteCommand.Connection = deleteConn;
             }
 
             // Always returns true. Row errors are not checked and changes are not accepted, so
