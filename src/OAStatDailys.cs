@@ -303,12 +303,15 @@ namespace DormeVan.DataAccess
                 throw new ObjectDisposedException(GetType().FullName);
     
             dsCommand.InsertCommand = GetInsertCommand();
-            // The cached commands are switched to the caller's connection and stay on it for later
-            // calls on this instance.
+            // The cached commands are switched to the caller's connection for this call and
+            // switched back to their own connections afterwards.
+            SqlConnection ownInsertConn = dsCommand.InsertCommand.Connection;
             dsCommand.InsertCommand.Connection = conn;
             dsCommand.UpdateCommand = GetUpdateCommand();
+            SqlConnection ownUpdateConn = dsCommand.UpdateCommand.Connection;
             dsCommand.UpdateCommand.Connection = conn;
             dsCommand.DeleteCommand = GetDeleteCommand();
+            SqlConnection ownDeleteConn = dsCommand.DeleteCommand.Connection;
             dsCommand.DeleteCommand.Connection = conn;
 
             // Each command must carry the transaction of its connection, or SQL Server rejects it
@@ -326,6 +329,15 @@ namespace DormeVan.DataAccess
                 string goo = "OAStatDailys:UpdateOAStatDaily:" + e.Message.ToString();
                 EventLogHelper.LogFailureAudit(goo);
                 throw e;
+            }
+            finally
+            {
+                dsCommand.InsertCommand.Transaction = null;
+                dsCommand.InsertCommand.Connection = ownInsertConn;
+                dsCommand.UpdateCommand.Transaction = null;
+                dsCommand.UpdateCommand.Connection = ownUpdateConn;
+                dsCommand.DeleteCommand.Transaction = null;
+                dsCommand.DeleteCommand.Connection = ownDeleteConn;
             }
  
             // Returns true on any normal end: row errors are not checked and changes are not
