@@ -299,6 +299,12 @@ namespace DormeVan.DataAccess
 				EventLogHelper.LogFailureAudit(strLog);
 					throw e;
 			}
+			finally
+			{
+				insertCommand = null;
+				updateCommand = null;
+				deleteCommand = null;
+			}
 
 			return true;
 		} 
