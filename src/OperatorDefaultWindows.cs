@@ -278,8 +278,8 @@ namespace DormeVan.DataAccess
 
 		/// <summary>
 		/// Joins the caller's transaction. The commands are rebound to the caller's connection and
-		/// transaction, and they stay bound afterward, so later calls to the plain overload on this
-		/// instance also use that connection. AcceptChanges is never called here, which leaves the
+		/// transaction for this call only, and are returned to their own connections afterward.
+		/// AcceptChanges is never called here, which leaves the
 		/// row states for the caller to settle after commit or rollback.
 		/// </summary>
 		public bool UpdateOperatorDefaultWindow(DataSet operatordefaultwindowData, SqlTransaction tx, SqlConnection conn)
@@ -288,12 +288,15 @@ namespace DormeVan.DataAccess
 				throw new ObjectDisposedException(GetType().FullName);
 
 			dsCommand.InsertCommand = GetInsertCommand();
+			SqlConnection insertConn = dsCommand.InsertCommand.Connection;
 			dsCommand.InsertCommand.Connection=conn;
 
 			dsCommand.UpdateCommand = GetUpdateCommand();
+			SqlConnection updateConn = dsCommand.UpdateCommand.Connection;
 			dsCommand.UpdateCommand.Connection=conn;
 
 			dsCommand.DeleteCommand = GetDeleteCommand();
+			SqlConnection deleteConn = dsCommand.DeleteCommand.Connection;
 			dsCommand.DeleteCommand.Connection=conn;
 
 			// SqlClient rejects a command whose Transaction does not belong to its Connection, so
@@ -315,6 +318,15 @@ namespace DormeVan.DataAccess
 
 				EventLogHelper.LogFailureAudit(strErrMsg);
 				throw e;
+			}
+			finally
+			{
+				dsCommand.InsertCommand.Transaction=null;
+				dsCommand.UpdateCommand.Transaction=null;
+				dsCommand.DeleteCommand.Transaction=null;
+				dsCommand.InsertCommand.Connection=insertConn;
+				dsCommand.UpdateCommand.Connection=updateConn;
+				dsCommand.DeleteCommand.Connection=deleteConn;
 			}
 			return true;
 		}
