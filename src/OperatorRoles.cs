@@ -265,8 +265,8 @@ namespace DormeVan.DataAccess
 		}
 
 		/// <summary>
-		/// Runs inside the caller's transaction on the caller's connection. The commands remain
-		/// bound to them afterward. Changes are not accepted here, so the caller must call
+		/// Runs inside the caller's transaction on the caller's connection. The commands return
+		/// to their own connections afterward. Changes are not accepted here, so the caller must call
 		/// AcceptChanges once the transaction commits.
 		/// </summary>
 		public bool UpdateOperatorRole(DataSet operatorroleData, SqlTransaction tx, SqlConnection conn)
@@ -275,12 +275,15 @@ namespace DormeVan.DataAccess
 				throw new ObjectDisposedException(GetType().FullName);
 
 			dsCommand.InsertCommand = GetInsertCommand();
+			SqlConnection insertConn = dsCommand.InsertCommand.Connection;
 			dsCommand.InsertCommand.Connection=conn;
 
 			dsCommand.UpdateCommand = GetUpdateCommand();
+			SqlConnection updateConn = dsCommand.UpdateCommand.Connection;
 			dsCommand.UpdateCommand.Connection=conn;
 
 			dsCommand.DeleteCommand = GetDeleteCommand();
+			SqlConnection deleteConn = dsCommand.DeleteCommand.Connection;
 			dsCommand.DeleteCommand.Connection=conn;
 
 			// The transaction must belong to conn, or SqlClient throws when the command runs.
@@ -301,6 +304,15 @@ namespace DormeVan.DataAccess
 
 				EventLogHelper.LogFailureAudit(strErrMsg);
 				throw e;
+			}
+			finally
+			{
+				insertCommand.Transaction=null;
+				insertCommand.Connection=insertConn;
+				updateCommand.Transaction=null;
+				updateCommand.Connection=updateConn;
+				deleteCommand.Transaction=null;
+				deleteCommand.Connection=deleteConn;
 			}
 			return true;
 		}
