@@ -291,8 +291,8 @@ namespace DormeVan.DataAccess {
     /// </summary>
     public bool UpdateOperator(DataSet operatorData, SqlTransaction tx, SqlConnection conn) {
       // Rebinds the cached insert, update and delete commands to the caller's connection and
-      // transaction. They keep that binding afterwards, so a later call to the one-argument
-      // overload reuses them on this connection and transaction. Opening, committing and closing
+      // transaction. They are dropped afterwards, so a later call to the one-argument overload
+      // builds new commands on their own connections. Opening, committing and closing
       // stay with the caller.
       if (dsCommand == null) throw new ObjectDisposedException(GetType().FullName);
       dsCommand.InsertCommand = GetInsertCommand();
@@ -311,6 +311,10 @@ namespace DormeVan.DataAccess {
         string msg = "Operators:UpdateOperator:" + e.Message.ToString();
         EventLogHelper.LogFailureAudit(msg);
         throw e;
+      } finally {
+        insertCommand = null;
+        updateCommand = null;
+        deleteCommand = null;
       }
       // Returns true whenever Update does not throw. Row errors are neither checked nor cleared
       // here, and AcceptChanges is not called, so the caller decides when changes are accepted,
