@@ -366,8 +366,8 @@ public class OrderFormBalances: IDisposable
       throw new ObjectDisposedException(this.GetType().FullName);
 
     dsCommand.InsertCommand = GetInsertCommand();
-    // These assignments stay on the cached commands after this call returns, because the commands
-    // are reused.
+    // These assignments apply to this call only. The cached commands are dropped once it returns,
+    // so later calls build fresh ones.
     dsCommand.InsertCommand.Connection = conn;
     dsCommand.UpdateCommand = GetUpdateCommand();
     dsCommand.UpdateCommand.Connection = conn;
@@ -390,6 +390,12 @@ public class OrderFormBalances: IDisposable
           e.Message.ToString();
       EventLogHelper.LogFailureAudit(exceptionMsg);
       throw e;
+    }
+    finally
+    {
+      insertCommand = null;
+      updateCommand = null;
+      deleteCommand = null;
     } 
     
     // Row errors are not checked and changes are not accepted here. Rows stay pending until the
