@@ -299,7 +299,7 @@ public class OrderFormPickInfos: IDisposable
       throw new ObjectDisposedException(this.GetType().FullName);
 
     dsCommand.InsertCommand = GetInsertCommand();
-    // The cached commands keep this connection and transaction after the call returns.
+    // These commands take this connection and transaction, so they are dropped from the cache below.
     dsCommand.InsertCommand.Connection = conn;
     dsCommand.UpdateCommand = GetUpdateCommand();
     dsCommand.UpdateCommand.Connection = conn;
@@ -309,6 +309,9 @@ public class OrderFormPickInfos: IDisposable
     dsCommand.InsertCommand.Transaction = tx;
     dsCommand.UpdateCommand.Transaction = tx;
     dsCommand.DeleteCommand.Transaction = tx;
+    insertCommand = null;
+    updateCommand = null;
+    deleteCommand = null;
 
     try
     {
