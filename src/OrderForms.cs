@@ -676,8 +676,8 @@ namespace DormeVan.DataAccess
 						if(this.dsCommand==null)
 								throw new ObjectDisposedException(this.GetType().FullName);
 						this.dsCommand.InsertCommand = this.GetInsertCommand();
-						// The assigned connection stays on the cached command, so later saves on
-						// this instance also run on conn.
+						// The assigned connection is used for this save only; the cached commands
+						// are dropped afterwards, so later saves build fresh ones.
 						this.dsCommand.InsertCommand.Connection = conn;
 						this.dsCommand.UpdateCommand = this.GetUpdateCommand();
 						this.dsCommand.UpdateCommand.Connection = conn;
@@ -702,6 +702,14 @@ namespace DormeVan.DataAccess
 								EventLogHelper.LogFailureAudit(err);
 								throw ex;
 						}		
+						finally
+						{
+								// The cached commands now hold conn and tx, so they are dropped and
+								// the next save builds new ones on their own connections.
+								this.insertCommand = null;
+								this.updateCommand = null;
+								this.deleteCommand = null;
+						}
 						// This overload leaves AcceptChanges and row errors to the adapter and the
 						// caller. Reaching this line means Update did not throw.
 						return true;
