@@ -284,8 +284,8 @@ namespace DormeVan.DataAccess
 								throw new ObjectDisposedException(this.GetType().FullName);
 			
 					this.dsCommand.InsertCommand = GetInsertCommand();
-					// The commands are cached, so this connection and the transaction below stay
-					// attached to them after this method returns.
+					// The cached commands are dropped once this method returns, so this connection
+					// and the transaction below do not stay attached for later calls.
 					this.dsCommand.InsertCommand.Connection = conn;
 			
 					this.dsCommand.UpdateCommand = GetUpdateCommand();
@@ -307,6 +307,12 @@ namespace DormeVan.DataAccess
 						string error = "Ports:UpdatePort:"+ex.Message.ToString();
 						EventLogHelper.LogFailureAudit (error);
 						throw ex;
+					}
+					finally
+					{
+						this.insertCommand = null;
+						this.updateCommand = null;
+						this.deleteCommand = null;
 					}
 			
 					// This overload neither checks HasErrors nor accepts changes, so row states
