@@ -279,8 +279,8 @@ namespace DormeVan.DataAccess
 								throw new ObjectDisposedException(this.GetType().FullName);
 			
 					this.dsCommand.InsertCommand = GetInsertCommand();
-					// The commands are cached, so this connection and the transaction below stay
-					// attached to them after this method returns.
+					// The commands are cached, so once this method returns they are dropped and
+					// rebuilt on next use with their own connection and no transaction.
 					this.dsCommand.InsertCommand.Connection = conn;
 			
 					this.dsCommand.UpdateCommand = GetUpdateCommand();
@@ -302,6 +302,12 @@ namespace DormeVan.DataAccess
 						string error = "ReadFlags:UpdateReadFlag:"+ex.Message.ToString();
 						EventLogHelper.LogFailureAudit (error);
 						throw ex;
+					}
+					finally
+					{
+						this.insertCommand = null;
+						this.updateCommand = null;
+						this.deleteCommand = null;
 					}
 			
 					// This overload neither checks HasErrors nor accepts changes, so row states
