@@ -286,8 +286,11 @@ namespace DormeVan.DataAccess
 								throw new ObjectDisposedException(this.GetType().FullName);
 			
 					this.dsCommand.InsertCommand = GetInsertCommand();
-					// The commands are cached, so this connection and the transaction below stay
-					// attached to them after this method returns.
+					SqlConnection insertConn = this.dsCommand.InsertCommand.Connection;
+					SqlConnection updateConn = GetUpdateCommand().Connection;
+					SqlConnection deleteConn = GetDeleteCommand().Connection;
+					// The commands are cached, so this connection and the transaction below are
+					// detached from them again before this method returns.
 					this.dsCommand.InsertCommand.Connection = conn;
 			
 					this.dsCommand.UpdateCommand = GetUpdateCommand();
@@ -309,6 +312,15 @@ namespace DormeVan.DataAccess
 						string error = "RemindItems:UpdateRemindItem:"+ex.Message.ToString();
 						EventLogHelper.LogFailureAudit (error);
 						throw ex;
+					}
+					finally
+					{
+						this.dsCommand.InsertCommand.Transaction = null;
+						this.dsCommand.UpdateCommand.Transaction = null;
+						this.dsCommand.DeleteCommand.Transaction = null;
+						this.dsCommand.InsertCommand.Connection = insertConn;
+						this.dsCommand.UpdateCommand.Connection = updateConn;
+						this.dsCommand.DeleteCommand.Connection = deleteConn;
 					}
 			
 					// This overload neither checks HasErrors nor accepts changes, so row states
