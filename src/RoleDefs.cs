@@ -208,12 +208,15 @@ namespace DormeVan.DataAccess
 		{
 			if (this.dsCommand == null) throw new ObjectDisposedException(GetType().FullName);
 			dsCommand.InsertCommand = GetInsertCommand();
-			// This replaces the cached command's own connection. Later calls without a transaction
-			// keep using the caller's connection.
+			// This replaces the cached command's own connection for this save only. The own
+			// connections are restored afterwards, so later calls without a transaction use them.
+			SqlConnection insertConn = dsCommand.InsertCommand.Connection;
 			dsCommand.InsertCommand.Connection = conn;
 			dsCommand.UpdateCommand = GetUpdateCommand();
+			SqlConnection updateConn = dsCommand.UpdateCommand.Connection;
 			dsCommand.UpdateCommand.Connection = conn;
 			dsCommand.DeleteCommand = GetDeleteCommand();
+			SqlConnection deleteConn = dsCommand.DeleteCommand.Connection;
 			dsCommand.DeleteCommand.Connection = conn;
 			dsCommand.InsertCommand.Transaction = tx;
 			dsCommand.UpdateCommand.Transaction = tx;
@@ -227,6 +230,15 @@ namespace DormeVan.DataAccess
 				string message = "RoleDefs:UpdateRoleDef:" + exc.Message.ToString();
 				EventLogHelper.LogFailureAudit(message);
 				throw exc;
+			}
+			finally
+			{
+				dsCommand.InsertCommand.Transaction = null;
+				dsCommand.InsertCommand.Connection = insertConn;
+				dsCommand.UpdateCommand.Transaction = null;
+				dsCommand.UpdateCommand.Connection = updateConn;
+				dsCommand.DeleteCommand.Transaction = null;
+				dsCommand.DeleteCommand.Connection = deleteConn;
 			}
 			// Always returns true, and changes are not accepted, so rows keep their pending state
 			// until the caller accepts them after commit.
