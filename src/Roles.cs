@@ -219,12 +219,15 @@ namespace DormeVan.DataAccess
 		{
 			if (this.dsCommand == null) throw new ObjectDisposedException(GetType().FullName);
 			dsCommand.InsertCommand = GetInsertCommand();
-			// This replaces the cached command's own connection. Later calls without a transaction
-			// keep using the caller's connection.
+			// This replaces the cached command's own connection for this call only. The original
+			// connections are put back once the save ends.
+			SqlConnection insertConn = dsCommand.InsertCommand.Connection;
 			dsCommand.InsertCommand.Connection = conn;
 			dsCommand.UpdateCommand = GetUpdateCommand();
+			SqlConnection updateConn = dsCommand.UpdateCommand.Connection;
 			dsCommand.UpdateCommand.Connection = conn;
 			dsCommand.DeleteCommand = GetDeleteCommand();
+			SqlConnection deleteConn = dsCommand.DeleteCommand.Connection;
 			dsCommand.DeleteCommand.Connection = conn;
 			dsCommand.InsertCommand.Transaction = tx;
 			dsCommand.UpdateCommand.Transaction = tx;
@@ -238,6 +241,15 @@ namespace DormeVan.DataAccess
 				string message = "Roles:UpdateRole:" + exc.Message.ToString();
 				EventLogHelper.LogFailureAudit(message);
 				throw exc;
+			}
+			finally
+			{
+				dsCommand.InsertCommand.Transaction = null;
+				dsCommand.UpdateCommand.Transaction = null;
+				dsCommand.DeleteCommand.Transaction = null;
+				dsCommand.InsertCommand.Connection = insertConn;
+				dsCommand.UpdateCommand.Connection = updateConn;
+				dsCommand.DeleteCommand.Connection = deleteConn;
 			}
 			// Always returns true, and changes are not accepted, so rows keep their pending state
 			// until the caller accepts them after commit.
