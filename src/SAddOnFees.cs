@@ -370,6 +370,13 @@ namespace DormeVan.DataAccess
 				EventLogHelper.LogFailureAudit(error);
 				throw errors;
 			}
+			finally
+			{
+				// Commands bound to the caller's connection and transaction are not reused
+				insertCommand = null;
+				updateCommand = null;
+				deleteCommand = null;
+			}
 
 			return true;
 		}		
