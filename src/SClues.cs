@@ -416,6 +416,13 @@ namespace DormeVan.DataAccess
 				EventLogHelper.LogFailureAudit(error);
 				throw errors;
 			}
+			finally
+			{
+				// Cached commands must not keep the caller's connection and transaction
+				insertCommand = null;
+				updateCommand = null;
+				deleteCommand = null;
+			}
 
 
 			return true;
