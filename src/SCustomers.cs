@@ -506,14 +506,17 @@ namespace DormeVan.DataAccess
 				throw new ObjectDisposedException(this.GetType().FullName);
 
 			dsCommand.InsertCommand = GetInsertCommand();
+			SqlConnection insertConn = dsCommand.InsertCommand.Connection;
 			// Each command is pointed at the caller's connection, replacing the one created with
-			// it. This stays in force for later calls on the same instance.
+			// it. The original connections are put back once the save ends.
 			dsCommand.InsertCommand.Connection = conn;
 
 			dsCommand.UpdateCommand = GetUpdateCommand();
+			SqlConnection updateConn = dsCommand.UpdateCommand.Connection;
 			dsCommand.UpdateCommand.Connection = conn;
 
 			dsCommand.DeleteCommand = GetDeleteCommand();
+			SqlConnection deleteConn = dsCommand.DeleteCommand.Connection;
 			dsCommand.DeleteCommand.Connection = conn;
 
 			// SqlClient refuses to run a command on a connection with an open transaction unless
@@ -534,6 +537,15 @@ namespace DormeVan.DataAccess
 
 				DormeVan.Common.EventLogHelper.LogFailureAudit(message); 
 				throw ex;
+			}
+			finally
+			{
+				dsCommand.InsertCommand.Transaction = null;
+				dsCommand.InsertCommand.Connection = insertConn;
+				dsCommand.UpdateCommand.Transaction = null;
+				dsCommand.UpdateCommand.Connection = updateConn;
+				dsCommand.DeleteCommand.Transaction = null;
+				dsCommand.DeleteCommand.Connection = deleteConn;
 			}
 
 			// Unlike the overload above, this one returns true whenever Update did not throw. It
