@@ -429,8 +429,8 @@ namespace DormeVan.DataAccess
 
         /// <summary>
         /// The caller's connection and transaction are attached to the cached insert, update and
-        /// delete commands. They stay attached after this method returns, so a later save on the
-        /// same instance runs on that same connection and transaction. The connection given here
+        /// delete commands for this call only. Afterwards the cached commands are dropped, so a
+        /// later save on the same instance builds new ones. The connection given here
         /// should be the one the transaction belongs to. SqlClient rejects a command whose
         /// transaction belongs to a different connection.
         /// </summary>
@@ -461,6 +461,12 @@ namespace DormeVan.DataAccess
                 string error = "SRateSeas:UpdateSRateSea:" + e.Message.ToString();
                 EventLogHelper.LogFailureAudit(error);
                 throw (e);
+            }
+            finally
+            {
+                insertCommand = null;
+                updateCommand = null;
+                deleteCommand = null;
             }
             // There is no row-error check and no AcceptChanges here. Every row keeps its row
             // state, so the caller decides what to do with the rows after committing or rolling
