@@ -349,6 +349,12 @@ namespace DormeVan.DataAccess
 				EventLogHelper.LogFailureAudit(msg);
 				throw e;
 			}
+			finally
+			{
+				insertCommand = null;
+				updateCommand = null;
+				deleteCommand = null;
+			}
 			
 			return true;
 		}
