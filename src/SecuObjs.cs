@@ -403,9 +403,8 @@ namespace DormeVan.DataAccess
 				throw new ObjectDisposedException(this.GetType().FullName);
 
 			dsCommand.InsertCommand = GetInsertCommand() ;
-			// The connection set here stays on the cached command after this call returns, so
-			// later calls on this instance reuse conn instead of the connection created in the
-			// getter.
+			// The connection set here is used only for this call; the cached commands are
+			// dropped afterwards, so later calls build them again with their own connection.
 			dsCommand.InsertCommand.Connection = conn ;
 			dsCommand.UpdateCommand = GetUpdateCommand() ;
 			dsCommand.UpdateCommand.Connection = conn ;
@@ -429,6 +428,12 @@ namespace DormeVan.DataAccess
 				string msg = "SecuObjs:UpdateSecuObj:" +  ex.Message.ToString();
 				EventLogHelper.LogFailureAudit(msg);
 				throw ex;
+			}
+			finally
+			{
+				this.insertCommand = null ;
+				this.updateCommand = null ;
+				this.deleteCommand = null ;
 			}
 			return true;
 		}
