@@ -107,8 +107,8 @@ namespace DormeVan.DataAccess
         /// <returns></returns>
 		private SqlCommand GetInsertCommand()
 		{
-			// Built once and cached. The transactional UpdateSeq overload later replaces its
-			// Connection and Transaction, and those values stay on the cached command.
+			// Built once and cached. The transactional UpdateSeq overload replaces its
+			// Connection and Transaction and then drops it from the cache, so the next call builds a new one.
 			if(insertCommand == null)
 			{
 				insertCommand = new SqlCommand("InsertSeq", new SqlConnection(DormeVanConfiguration.ConnectionString)); 
@@ -387,6 +387,9 @@ namespace DormeVan.DataAccess
 			// execution.
 			dsCommand.InsertCommand.Transaction = tx;
 			dsCommand.UpdateCommand.Transaction = tx;
+			// The adapter keeps these commands for this call; later calls build fresh ones.
+			insertCommand = null;
+			updateCommand = null;
 
             try
             {
