@@ -340,8 +340,8 @@ namespace DormeVan.DataAccess
 
             // Insert
             dsCommand.InsertCommand = this.GetInsertCommand();
-            // The cached commands keep this connection and transaction after the call. The
-            // caller's conn must be open and own tx.
+            // The cached commands are dropped after the call, so later saves use a fresh
+            // connection. The caller's conn must be open and own tx.
             dsCommand.InsertCommand.Connection = conn;
             
             // Update
@@ -367,7 +367,13 @@ namespace DormeVan.DataAccess
                 string err = "Sessions:UpdateSession:" + e.Message.ToString();
                 EventLogHelper.LogFailureAudit(err);
                 throw (e);
-            }  
+            }
+            finally
+            {
+                insertCommand = null;
+                updateCommand = null;
+                deleteCommand = null;
+            }
             return true;
         }
 	}
