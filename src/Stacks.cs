@@ -322,12 +322,15 @@ namespace DormeVan.DataAccess
 
             // define transaction
             dsCommand.InsertCommand = GetInsertCommand();
-            // The cached commands keep this connection and transaction after the call, so a later
-            // UpdateStack without a transaction still uses them.
+            // The cached commands take this connection and transaction only for the call and get
+            // their own connections back afterwards.
+            SqlConnection insertConn = dsCommand.InsertCommand.Connection;
             dsCommand.InsertCommand.Connection = conn;
             dsCommand.UpdateCommand = GetUpdateCommand();
+            SqlConnection updateConn = dsCommand.UpdateCommand.Connection;
             dsCommand.UpdateCommand.Connection = conn;
             dsCommand.DeleteCommand = GetDeleteCommand();
+            SqlConnection deleteConn = dsCommand.DeleteCommand.Connection;
             dsCommand.DeleteCommand.Connection = conn;
 
             dsCommand.InsertCommand.Transaction = tx;
@@ -344,6 +347,15 @@ namespace DormeVan.DataAccess
                     exp.Message.ToString();
                 EventLogHelper.LogFailureAudit(strLogMessage);
                 throw exp;
+            }
+            finally
+            {
+                dsCommand.InsertCommand.Transaction = null;
+                dsCommand.InsertCommand.Connection = insertConn;
+                dsCommand.UpdateCommand.Transaction = null;
+                dsCommand.UpdateCommand.Connection = updateConn;
+                dsCommand.DeleteCommand.Transaction = null;
+                dsCommand.DeleteCommand.Connection = deleteConn;
             }
             // AcceptChanges is not called here, so the rows keep their pending state until the
             // caller accepts them after committing.
