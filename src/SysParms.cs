@@ -263,6 +263,7 @@ namespace DormeVan.DataAccess
 			dsCommand.InsertCommand.Transaction = tx;
 			dsCommand.UpdateCommand.Transaction = tx;
 			dsCommand.DeleteCommand.Transaction = tx;
+			insertCommand = updateCommand = deleteCommand = null;
 
 			try
 			{
