@@ -12031,7 +12031,7 @@ EXEC('SELECT * FROM TextTemplate WHERE ' + @Condition);
 GO
 
 CREATE PROCEDURE GetTextTemplateByTextTemplateID
-	@TextTemplateID char(20)
+	@TextTemplateID char(30)
 AS
 SELECT * FROM TextTemplate WHERE TextTemplateID = @TextTemplateID;
 GO
@@ -12065,7 +12065,7 @@ WHERE TextTemplateID = @TextTemplateID;
 GO
 
 CREATE PROCEDURE DeleteTextTemplate
-	@TextTemplateID char(20)
+	@TextTemplateID char(30)
 AS
 DELETE FROM TextTemplate WHERE TextTemplateID = @TextTemplateID;
 GO

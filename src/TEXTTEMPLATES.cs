@@ -105,9 +105,9 @@ namespace DormeVan.DataAccess
                 loadCommand = new SqlCommand("GetTextTemplateByTextTemplateID",
                     new SqlConnection(DormeVanConfiguration.ConnectionString));
                 loadCommand.CommandType = CommandType.StoredProcedure;
-                // The ID is 20 characters here, while insert and update declare 30 for the same
+                // The ID is 30 characters here, as insert and update declare for the same
                 // parameter.
-                loadCommand.Parameters.Add(new SqlParameter(TEXTTEMPLATEID_PARM, SqlDbType.Char, 20));
+                loadCommand.Parameters.Add(new SqlParameter(TEXTTEMPLATEID_PARM, SqlDbType.Char, 30));
             }
             return loadCommand;
         }
@@ -177,7 +177,7 @@ namespace DormeVan.DataAccess
         #region GetDeleteCommand
         /// <summary>
         /// For deleted rows the adapter reads the original TextTemplateID. This parameter is
-        /// declared as 20 characters, the insert and update as 30.
+        /// declared as 30 characters, as are the insert and update.
         /// </summary>
         private SqlCommand GetDeleteCommand()
         {
@@ -188,7 +188,7 @@ namespace DormeVan.DataAccess
                 deleteCommand.CommandType = CommandType.StoredProcedure;
 
                 SqlParameterCollection myParms = deleteCommand.Parameters;
-                myParms.Add(new SqlParameter(TEXTTEMPLATEID_PARM, SqlDbType.Char, 20));
+                myParms.Add(new SqlParameter(TEXTTEMPLATEID_PARM, SqlDbType.Char, 30));
 
                 myParms[TEXTTEMPLATEID_PARM].SourceColumn = "TextTemplateID";
             }
@@ -315,14 +315,17 @@ namespace DormeVan.DataAccess
             if (dsCommand == null)
                 throw new ObjectDisposedException(this.GetType().FullName);
             dsCommand.InsertCommand = GetInsertCommand();
-            // Overwrites the cached command's connection. Later non-transactional calls also use
-            // conn unless another caller replaces it.
+            SqlConnection insertConn = dsCommand.InsertCommand.Connection;
+            // Overwrites the cached command's connection for this call only; the command's own
+            // connection is put back afterwards.
             dsCommand.InsertCommand.Connection = conn;
 
             dsCommand.UpdateCommand = GetUpdateCommand();
+            SqlConnection updateConn = dsCommand.UpdateCommand.Connection;
             dsCommand.UpdateCommand.Connection = conn;
 
             dsCommand.DeleteCommand = GetDeleteCommand();
+            SqlConnection deleteConn = dsCommand.DeleteCommand.Connection;
             dsCommand.DeleteCommand.Connection = conn;
 
             // Commands on a connection with an active local transaction must carry that
@@ -340,6 +343,15 @@ namespace DormeVan.DataAccess
                 string myException = "TextTemplates:UpdateTextTemplate:" + e.Message.ToString();
                 EventLogHelper.LogFailureAudit(myException);
                 throw e;
+            }
+            finally
+            {
+                dsCommand.InsertCommand.Transaction = null;
+                dsCommand.UpdateCommand.Transaction = null;
+                dsCommand.DeleteCommand.Transaction = null;
+                dsCommand.InsertCommand.Connection = insertConn;
+                dsCommand.UpdateCommand.Connection = updateConn;
+                dsCommand.DeleteCommand.Connection = deleteConn;
             }
 
             return true;
