@@ -319,12 +319,15 @@ namespace DormeVan.DataAccess
 			
 			this.dsCommand.InsertCommand = this.GetInsertCommand();
 			// Points the cached insert, update and delete commands at the caller's connection in
-			// place of the ones they were built with. Because the commands are reused, later calls
-			// to the one-argument overload on this instance keep using this connection.
+			// place of the ones they were built with. The original connections are put back once
+			// this save ends.
+			SqlConnection insertConn = this.dsCommand.InsertCommand.Connection;
 			this.dsCommand.InsertCommand.Connection = conn;
 			this.dsCommand.UpdateCommand = this.GetUpdateCommand();
+			SqlConnection updateConn = this.dsCommand.UpdateCommand.Connection;
 			this.dsCommand.UpdateCommand.Connection = conn;
 			this.dsCommand.DeleteCommand = this.GetDeleteCommand();
+			SqlConnection deleteConn = this.dsCommand.DeleteCommand.Connection;
 			this.dsCommand.DeleteCommand.Connection = conn;
 
 			// Every command the adapter runs must carry the caller's transaction, or SqlClient
@@ -343,6 +346,15 @@ namespace DormeVan.DataAccess
 				string message = "TJobBalances:UpdateTJobBalance:" + e.Message.ToString();
 				EventLogHelper.LogFailureAudit(message);
 				throw e;
+			}
+			finally
+			{
+				this.dsCommand.InsertCommand.Transaction = null;
+				this.dsCommand.UpdateCommand.Transaction = null;
+				this.dsCommand.DeleteCommand.Transaction = null;
+				this.dsCommand.InsertCommand.Connection = insertConn;
+				this.dsCommand.UpdateCommand.Connection = updateConn;
+				this.dsCommand.DeleteCommand.Connection = deleteConn;
 			}
 
 			// Always returns true. AcceptChanges is never called here, so the caller decides when
