@@ -271,8 +271,8 @@ namespace DormeVan.DataAccess
 			dsCommand.DeleteCommand = GetDeleteCommand();
 			dsCommand.DeleteCommand.Connection = conn;
 
-			// These cached commands keep the caller's connection and transaction after this call,
-			// so a later call to either overload on this instance runs on them too.
+			// These cached commands use the caller's connection and transaction only for this call,
+			// and are built again on the next use.
 			dsCommand.InsertCommand.Transaction = tx;
 			dsCommand.UpdateCommand.Transaction = tx;
 			dsCommand.DeleteCommand.Transaction = tx;
@@ -285,6 +285,11 @@ namespace DormeVan.DataAccess
 				string message = "TTrucks:UpdateTTruck:"+ ex.Message.ToString();
 				EventLogHelper.LogFailureAudit(message);
 				throw ex;
+			}
+			finally {
+				insertCommand = null;
+				updateCommand = null;
+				deleteCommand = null;
 			}
 			return true; //Update is OK!;
 		}
