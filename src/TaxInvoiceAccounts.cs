@@ -322,12 +322,15 @@ namespace DormeVan.DataAccess
 			// TaxInvoiceAccount ÉfÅ[É^Çï€ë∂ÇÈÇÈ
 			dsCommand.InsertCommand = GetInsertCommand();
 			// The caller owns the connection and the transaction: it opens, commits, rolls back
-			// and closes them. The cached commands keep this connection and transaction after the
+			// and closes them. The cached commands get their own connections back after the
 			// call.
+			SqlConnection insertConn = dsCommand.InsertCommand.Connection;
 			dsCommand.InsertCommand.Connection = conn;
 			dsCommand.UpdateCommand = GetUpdateCommand();
+			SqlConnection updateConn = dsCommand.UpdateCommand.Connection;
 			dsCommand.UpdateCommand.Connection = conn;
 			dsCommand.DeleteCommand = GetDeleteCommand();
+			SqlConnection deleteConn = dsCommand.DeleteCommand.Connection;
 			dsCommand.DeleteCommand.Connection = conn;
 			dsCommand.InsertCommand.Transaction = tx;
 			dsCommand.UpdateCommand.Transaction = tx;
@@ -342,6 +345,15 @@ namespace DormeVan.DataAccess
 				string errorMsg = "TaxInvoiceAccounts:UpdateTaxInvoiceAccount:"+e.Message.ToString();
 				EventLogHelper.LogFailureAudit(errorMsg);
 				throw e;
+			}
+			finally
+			{
+				dsCommand.InsertCommand.Transaction = null;
+				dsCommand.UpdateCommand.Transaction = null;
+				dsCommand.DeleteCommand.Transaction = null;
+				dsCommand.InsertCommand.Connection = insertConn;
+				dsCommand.UpdateCommand.Connection = updateConn;
+				dsCommand.DeleteCommand.Connection = deleteConn;
 			}
 			// Row errors are not checked and changes are not accepted here, so the caller must
 			// accept them after committing.
