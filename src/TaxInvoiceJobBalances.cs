@@ -312,8 +312,8 @@ namespace DormeVan.DataAccess
 			// TaxInvoiceJobBalance ÉfÅ[É^Çï€ë∂ÇÈÇÈ
 			dsCommand.InsertCommand = GetInsertCommand();
 			// These commands run on the caller's open connection inside its transaction. Commit,
-			// rollback and closing stay with the caller, and the cached commands keep this
-			// connection and transaction afterwards.
+			// rollback and closing stay with the caller, and these commands are not cached for
+			// later calls.
 			dsCommand.InsertCommand.Connection = conn;
 			dsCommand.UpdateCommand = GetUpdateCommand();
 			dsCommand.UpdateCommand.Connection = conn;
@@ -332,6 +332,12 @@ namespace DormeVan.DataAccess
 				string errorMsg = "TaxInvoiceJobBalances:UpdateTaxInvoiceJobBalance:"+e.Message.ToString();
 				EventLogHelper.LogFailureAudit(errorMsg);
 				throw e;
+			}
+			finally
+			{
+				insertCommand = null;
+				updateCommand = null;
+				deleteCommand = null;
 			}
 			// The result is true whenever no exception occurs. Row errors are not inspected, and
 			// changes are left for the caller to accept after commit.
