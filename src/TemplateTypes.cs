@@ -324,14 +324,17 @@ namespace DormeVan.DataAccess
 			if ( dsCommand == null )
 				throw new ObjectDisposedException( this.GetType().FullName );
 			dsCommand.InsertCommand = GetInsertCommand();
-			// Replaces the cached command's own connection with the caller's. The replacement
-			// stays on the cached command, so later calls without a transaction use conn as well.
+			// Replaces the cached command's own connection with the caller's for this call only;
+			// the original connections are restored once the update finishes.
+			SqlConnection insertConn = dsCommand.InsertCommand.Connection;
 			dsCommand.InsertCommand.Connection=conn;
 
 			dsCommand.UpdateCommand = GetUpdateCommand();
+			SqlConnection updateConn = dsCommand.UpdateCommand.Connection;
 			dsCommand.UpdateCommand.Connection=conn;
 
 			dsCommand.DeleteCommand = GetDeleteCommand();
+			SqlConnection deleteConn = dsCommand.DeleteCommand.Connection;
 			dsCommand.DeleteCommand.Connection=conn;
 
 			// SqlClient requires the transaction set on each command when it runs on a connection
@@ -349,6 +352,15 @@ namespace DormeVan.DataAccess
 				string myException = "TemplateTypes:UpdateTemplateType:" + e.Message.ToString();
 				EventLogHelper.LogFailureAudit( myException );
 				throw e;
+			}
+			finally
+			{
+				dsCommand.InsertCommand.Transaction=null;
+				dsCommand.UpdateCommand.Transaction=null;
+				dsCommand.DeleteCommand.Transaction=null;
+				dsCommand.InsertCommand.Connection=insertConn;
+				dsCommand.UpdateCommand.Connection=updateConn;
+				dsCommand.DeleteCommand.Connection=deleteConn;
 			}
             
 			return true;
