@@ -313,8 +313,8 @@ namespace DormeVan.DataAccess
 
 			// Insert
 			dsCommand.InsertCommand = this.GetInsertCommand();
-			// The cached commands keep this connection and transaction after the call, so a later
-			// UpdateTemplate(DataSet) call also uses them.
+			// The cached commands are dropped after the call, so a later UpdateTemplate(DataSet)
+			// call builds new ones on their own connections.
 			dsCommand.InsertCommand.Connection = conn;
 
 			// Update
@@ -344,6 +344,12 @@ namespace DormeVan.DataAccess
 				EventLogHelper.LogFailureAudit(tmpAuditString);
 
 				throw e;
+			}
+			finally
+			{
+				insertCommand = null;
+				updateCommand = null;
+				deleteCommand = null;
 			}
 
 			return true;
