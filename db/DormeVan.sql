@@ -11190,7 +11190,7 @@ EXEC('SELECT * FROM SResource WHERE ' + @Condition);
 GO
 
 CREATE PROCEDURE GetSResourceBySResourceID
-	@SResourceID nvarchar(20)
+	@SResourceID nvarchar(50)
 AS
 SELECT * FROM SResource WHERE SResourceID = @SResourceID;
 GO
@@ -11247,7 +11247,7 @@ WHERE SResourceID = @SResourceID;
 GO
 
 CREATE PROCEDURE DeleteSResource
-	@SResourceID nvarchar(20)
+	@SResourceID nvarchar(50)
 AS
 DELETE FROM SResource WHERE SResourceID = @SResourceID;
 GO

@@ -107,7 +107,7 @@ namespace DormeVan.DataAccess
 				string connection = DormeVan.Common.DormeVanConfiguration.ConnectionString;
 				loadByIDCommand = new SqlCommand("GetSResourceBySResourceID", new SqlConnection(connection));
 				loadByIDCommand.CommandType = System.Data.CommandType.StoredProcedure;
-				loadByIDCommand.Parameters.Add(new SqlParameter(SRESOURCEID_PARM, SqlDbType.NVarChar, 20));
+				loadByIDCommand.Parameters.Add(new SqlParameter(SRESOURCEID_PARM, SqlDbType.NVarChar, 50));
 			}
 
 			return loadByIDCommand;
@@ -214,7 +214,7 @@ namespace DormeVan.DataAccess
 				
 				SqlParameterCollection parameters = deleteCommand.Parameters;
 	
-				parameters.Add(new SqlParameter(SRESOURCEID_PARM, SqlDbType.NVarChar, 20));
+				parameters.Add(new SqlParameter(SRESOURCEID_PARM, SqlDbType.NVarChar, 50));
 	
 				parameters[SRESOURCEID_PARM].SourceColumn = "SResourceID";
 	
