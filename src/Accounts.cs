@@ -408,6 +408,13 @@ namespace DormeVan.DataAccess
 				EventLogHelper.LogFailureAudit (message);
 				throw ex;
 			}
+			finally
+			{
+				// The next call builds the commands again on their own connection.
+				this.insertCommand = null;
+				this.updateCommand = null;
+				this.deleteCommand = null;
+			}
 				return true;
 		}	
 

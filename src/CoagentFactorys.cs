@@ -256,9 +256,7 @@ namespace DormeVan.DataAccess
 				throw new ObjectDisposedException(this.GetType().FullName);
 
 			dsCommand.InsertCommand = GetInsertCommand();
-			// Points the cached commands at the caller's connection. Later calls to the overload
-			// without a transaction reuse these commands, and with them this connection and
-			// transaction.
+			// The cached commands run on the caller's connection and transaction for this call only.
 			dsCommand.InsertCommand.Connection = conn;
 			dsCommand.UpdateCommand = GetUpdateCommand();
 			dsCommand.UpdateCommand.Connection = conn;
@@ -278,6 +276,13 @@ namespace DormeVan.DataAccess
 				string exMsg = "CoagentFactorys:UpdateCoagentFactory:"+ex.Message.ToString();
 				EventLogHelper.LogFailureAudit(exMsg);
 				throw ex;
+			}
+			finally
+			{
+				// The next call builds the commands again on their own connection.
+				insertCommand = null;
+				updateCommand = null;
+				deleteCommand = null;
 			}
 			// No HasErrors check and no AcceptChanges are done here, so rows keep their changed
 			// state until the caller decides the transaction's outcome.

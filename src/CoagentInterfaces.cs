@@ -232,8 +232,7 @@ namespace DormeVan.DataAccess
 				throw new ObjectDisposedException(this.GetType().FullName);
 
 			dsCommand.InsertCommand = GetInsertCommand();
-			// These assignments persist on the cached commands past this call, including into
-			// later calls to the overload without a transaction.
+			// The cached commands run on the caller's connection and transaction for this call only.
 			dsCommand.InsertCommand.Connection = conn;
 			dsCommand.UpdateCommand = GetUpdateCommand();
 			dsCommand.UpdateCommand.Connection = conn;
@@ -253,6 +252,13 @@ namespace DormeVan.DataAccess
 				string exMsg = "CoagentInterfaces:UpdateCoagentInterface:"+ex.Message.ToString();
 				EventLogHelper.LogFailureAudit(exMsg);
 				throw ex;
+			}
+			finally
+			{
+				// The next call builds the commands again on their own connection.
+				insertCommand = null;
+				updateCommand = null;
+				deleteCommand = null;
 			}
 			// Always returns true when Update does not throw. Row changes are not accepted, so the
 			// caller settles them after the transaction ends.

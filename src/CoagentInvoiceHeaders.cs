@@ -319,6 +319,13 @@ namespace DormeVan.DataAccess
 				EventLogHelper.LogFailureAudit(strEx);
 				throw ex;
 			}
+			finally
+			{
+				// The next call builds the commands again on their own connection.
+				insertCommand = null;
+				updateCommand = null;
+				deleteCommand = null;
+			}
 			return true;
 		}
 		

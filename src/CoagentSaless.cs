@@ -310,7 +310,7 @@ namespace DormeVan.DataAccess
 				throw new System.ObjectDisposedException(this.GetType().FullName);
 
 			dsCommand.InsertCommand = GetInsertCommand();
-			// The cached commands keep this connection and transaction after the call returns.
+			// The cached commands run on the caller's connection and transaction for this call only.
 			dsCommand.InsertCommand.Connection = conn;
 
 			dsCommand.UpdateCommand = GetUpdateCommand();
@@ -332,6 +332,13 @@ namespace DormeVan.DataAccess
 				string errorMessage = "CoagentSaless:UpdateCoagentSales:" + ex.Message.ToString();
 				EventLogHelper.LogFailureAudit(errorMessage);
 				throw ex;
+			}
+			finally
+			{
+				// The next call builds the commands again on their own connection.
+				insertCommand = null;
+				updateCommand = null;
+				deleteCommand = null;
 			}
             // No row error check runs here; true is returned whenever Update does not throw.
             return true;

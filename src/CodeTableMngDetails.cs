@@ -363,8 +363,7 @@ namespace DormeVan.DataAccess
             if (dsCommand == null)
                 throw new System.ObjectDisposedException(this.GetType().FullName);
 
-            // Connection and transaction are set on the cached commands and stay on them after the
-            // call returns.
+            // The cached commands run on the caller's connection and transaction for this call only.
             dsCommand.InsertCommand = GetInsertCommand();
             dsCommand.InsertCommand.Connection = conn;
 
@@ -389,6 +388,13 @@ namespace DormeVan.DataAccess
                 string errorMessage = "CodeTableMngDetails:UpdateCodeTableMngDetail:" + ex.Message.ToString();
                 EventLogHelper.LogFailureAudit(errorMessage);
                 throw ex;
+            }
+            finally
+            {
+                // The next call builds the commands again on their own connection.
+                insertCommand = null;
+                updateCommand = null;
+                deleteCommand = null;
             }
             // No row error check or AcceptChanges runs here; true is returned whenever Update does
             // not throw.

@@ -265,8 +265,7 @@ namespace DormeVan.DataAccess
                 throw new ObjectDisposedException(GetType().FullName);
 		
             dsCommand.InsertCommand = this.GetInsertCommand();
-            // The caller's connection and transaction replace the cached ones on the commands and
-            // stay set on them for later calls on this instance.
+            // The cached commands run on the caller's connection and transaction for this call only.
             dsCommand.InsertCommand.Connection = conn;
 		
             dsCommand.UpdateCommand = this.GetUpdateCommand();
@@ -287,6 +286,13 @@ namespace DormeVan.DataAccess
                 string errMsg = "CodeTableMngs:UpdateCodeTableMng:"+ex.Message.ToString();
                 EventLogHelper.LogFailureAudit(errMsg);
                 throw ex;
+            }
+            finally
+            {
+                // The next call builds the commands again on their own connection.
+                insertCommand = null;
+                updateCommand = null;
+                deleteCommand = null;
             }
 
             // This overload always returns true on success and does not call AcceptChanges or

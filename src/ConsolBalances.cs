@@ -508,6 +508,13 @@ namespace DormeVan.DataAccess
 
 				throw ex;
 			}
+			finally
+			{
+				// The next call builds the commands again on their own connection.
+				this.insertCommand = null;
+				this.updateCommand = null;
+				this.deleteCommand = null;
+			}
 
 			return true;
 		}

@@ -325,6 +325,13 @@ namespace DormeVan.DataAccess
                 EventLogHelper.LogFailureAudit (message);
                 throw eException;
             }
+            finally
+            {
+                // The next call builds the commands again on their own connection.
+                this.insertCommand = null;
+                this.updateCommand = null;
+                this.deleteCommand = null;
+            }
 
             return true;
 

@@ -494,9 +494,7 @@ namespace DormeVan.DataAccess
                 throw new ObjectDisposedException(GetType().FullName);
 
             dsCommand.InsertCommand = this.GetInsertCommand();
-            // The command objects are cached in fields. Once this overload has run, they keep
-            // pointing at the caller's connection and transaction. A later call to the
-            // single-argument UpdateEBooking reuses those same objects.
+            // The cached commands run on the caller's connection and transaction for this call only.
             dsCommand.InsertCommand.Connection = conn;
             dsCommand.UpdateCommand = this.GetUpdateCommand();
             dsCommand.UpdateCommand.Connection = conn;
@@ -518,6 +516,13 @@ namespace DormeVan.DataAccess
                 string strEx = "EBookings:UpdateEBooking:"+ex.Message.ToString();
                 DormeVan.Common.EventLogHelper.LogFailureAudit(strEx);
                 throw ex;
+            }
+            finally
+            {
+                // The next call builds the commands again on their own connection.
+                insertCommand = null;
+                updateCommand = null;
+                deleteCommand = null;
             }
 
             return true;

@@ -283,8 +283,7 @@ namespace DormeVan.DataAccess
 				throw new System.ObjectDisposedException(GetType().FullName);
 
 			dsCommand.InsertCommand = GetInsertCommand();
-			// Assigning the caller's connection replaces the cached one on these commands, so
-			// later calls to the first overload also use it.
+			// The cached commands run on the caller's connection and transaction for this call only.
 			dsCommand.InsertCommand.Connection = conn;
 			dsCommand.UpdateCommand = GetUpdateCommand();
 			dsCommand.UpdateCommand.Connection = conn;
@@ -304,6 +303,13 @@ namespace DormeVan.DataAccess
 				string errorMsg = "ExceptionLogs:UpdateExceptionLog:" + e.Message.ToString();
 				DormeVan.Common.EventLogHelper.LogFailureAudit(errorMsg);
 				throw e;
+			}
+			finally
+			{
+				// The next call builds the commands again on their own connection.
+				this.insertCommand = null;
+				this.updateCommand = null;
+				this.deleteCommand = null;
 			}
 
 			// Always returns true; changes are not accepted here, so row states stay pending until

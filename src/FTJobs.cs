@@ -762,9 +762,7 @@ namespace DormeVan.DataAccess
                 throw new System.ObjectDisposedException(GetType().FullName);
 
             dsCommand.InsertCommand = this.GetInsertCommand();
-            // The cached commands are rebound to the caller's connection, and they keep that
-            // connection and this transaction after the method returns. Any later call on this
-            // instance uses whatever is bound last.
+            // The cached commands run on the caller's connection and transaction for this call only.
             dsCommand.InsertCommand.Connection = conn;
             dsCommand.UpdateCommand = this.GetUpdateCommand();
             dsCommand.UpdateCommand.Connection = conn;
@@ -789,6 +787,13 @@ namespace DormeVan.DataAccess
 
                 Common.EventLogHelper.LogFailureAudit(errorMsg);
                 throw ex;
+            }
+            finally
+            {
+                // The next call builds the commands again on their own connection.
+                insertCommand = null;
+                updateCommand = null;
+                deleteCommand = null;
             }
             return true;
         }

@@ -314,8 +314,7 @@ namespace DormeVan.DataAccess
 			if (dsCommand == null)	throw new System.ObjectDisposedException(this.GetType().FullName);
 
 			dsCommand.InsertCommand = GetInsertCommand();
-			// Each command's connection is replaced with the caller's, so later calls on this
-			// instance also use conn unless it is reassigned.
+			// The cached commands run on the caller's connection and transaction for this call only.
 			dsCommand.InsertCommand.Connection = conn;
 			dsCommand.UpdateCommand = GetUpdateCommand();
 			dsCommand.UpdateCommand.Connection = conn;
@@ -337,6 +336,13 @@ namespace DormeVan.DataAccess
 				String msg = "HKETrucks:UpdateHKETruck:"+e.Message.ToString();
 				EventLogHelper.LogFailureAudit(msg);
 				throw e;
+			}
+			finally
+			{
+				// The next call builds the commands again on their own connection.
+				insertCommand = null;
+				updateCommand = null;
+				deleteCommand = null;
 			}
 
 			// This overload returns true without checking HasErrors or calling AcceptChanges. Row

@@ -267,7 +267,7 @@ namespace DormeVan.DataAccess
 			if (dsCommand == null)	throw new System.ObjectDisposedException(this.GetType().FullName);
 
 			dsCommand.InsertCommand = GetInsertCommand();
-			// The caller's connection stays assigned to these cached commands after the call.
+			// The cached commands run on the caller's connection and transaction for this call only.
 			dsCommand.InsertCommand.Connection = conn;
 			dsCommand.UpdateCommand = GetUpdateCommand();
 			dsCommand.UpdateCommand.Connection = conn;
@@ -288,6 +288,13 @@ namespace DormeVan.DataAccess
 				String msg = "IDConfigs:UpdateIDConfig:"+e.Message.ToString();
 				EventLogHelper.LogFailureAudit(msg);
 				throw e;
+			}
+			finally
+			{
+				// The next call builds the commands again on their own connection.
+				insertCommand = null;
+				updateCommand = null;
+				deleteCommand = null;
 			}
 
 			// Returns true without checking HasErrors or calling AcceptChanges.

@@ -340,8 +340,7 @@ namespace DormeVan.DataAccess
                 throw new System.ObjectDisposedException(GetType().FullName);
 
             dsCommand.InsertCommand = GetInsertCommand();
-            // The cached commands are pointed at the caller's connection and keep it after this
-            // call returns.
+            // The cached commands run on the caller's connection and transaction for this call only.
             dsCommand.InsertCommand.Connection = conn;
             dsCommand.UpdateCommand = GetUpdateCommand();
             dsCommand.UpdateCommand.Connection = conn;
@@ -364,6 +363,13 @@ namespace DormeVan.DataAccess
                 EventLogHelper.LogFailureAudit(sMessage);
 
                 throw e;
+            }
+            finally
+            {
+                // The next call builds the commands again on their own connection.
+                insertCommand = null;
+                updateCommand = null;
+                deleteCommand = null;
             }
 
             // Always returns true, because failures come back only as exceptions.

@@ -320,6 +320,13 @@ namespace DormeVan.DataAccess
 				DormeVan.Common.EventLogHelper.LogFailureAudit(failureMsg); 
 				throw e; 
 			} 
+			finally
+			{
+				// The next call builds the commands again on their own connection.
+				insertCommand = null;
+				updateCommand = null;
+				deleteCommand = null;
+			}
 			return true; 
 		} 
 		 

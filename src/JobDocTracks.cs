@@ -388,9 +388,7 @@ namespace DormeVan.DataAccess
                 throw new ObjectDisposedException(GetType().FullName);
 
 			dsCommand.InsertCommand = GetInsertCommand();
-			// The cached commands keep the caller's connection and transaction after this call
-			// returns. A later call to the parameterless overload reuses them as they are, so it
-			// runs against that connection and a finished transaction unless they are reset.
+			// The cached commands run on the caller's connection and transaction for this call only.
 			dsCommand.InsertCommand.Connection = conn;
 			dsCommand.UpdateCommand = GetUpdateCommand();
 			dsCommand.UpdateCommand.Connection = conn;
@@ -412,6 +410,13 @@ namespace DormeVan.DataAccess
 				string errorstr = "JobDocTracks:UpdateJobDocTrack:"+ex.Message.ToString();
 				DormeVan.Common.EventLogHelper.LogFailureAudit(errorstr);
 				throw ex;
+			}
+			finally
+			{
+				// The next call builds the commands again on their own connection.
+				insertCommand = null;
+				updateCommand = null;
+				deleteCommand = null;
 			}
 			// This overload always reports true. It neither inspects row errors nor accepts
 			// changes, so the rows stay pending until the caller commits the transaction and

@@ -317,6 +317,13 @@ namespace DormeVan.DataAccess
 				EventLogHelper.LogFailureAudit(exceptionString);
 				throw e;
 			}		
+			finally
+			{
+				// The next call builds the commands again on their own connection.
+				insertCommand = null;
+				updateCommand = null;
+				deleteCommand = null;
+			}
 
 			return true;
 		}

@@ -392,6 +392,13 @@ namespace DormeVan.DataAccess
 				EventLogHelper.LogFailureAudit(str);
 				throw exc;
 			}
+			finally
+			{
+				// The next call builds the commands again on their own connection.
+				insertCommand = null;
+				updateCommand = null;
+				deleteCommand = null;
+			}
 			return true;
 		}
 		#endregion

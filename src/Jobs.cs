@@ -909,6 +909,13 @@ namespace DormeVan.DataAccess
                 DormeVan.Common.EventLogHelper.LogFailureAudit(msg);
                 throw ex;
             }
+            finally
+            {
+                // The next call builds the commands again on their own connection.
+                insertCommand = null;
+                updateCommand = null;
+                deleteCommand = null;
+            }
 
             return true;
         }//end Update

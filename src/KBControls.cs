@@ -279,8 +279,7 @@ namespace DormeVan.DataAccess
                 throw new ObjectDisposedException(this.GetType().FullName);
 
             dsCommand.InsertCommand = GetInsertCommand();
-            // The connection and transaction stay set on the cached commands, so they also affect
-            // any later update made through this instance.
+            // The cached commands run on the caller's connection and transaction for this call only.
             dsCommand.InsertCommand.Connection = conn;
             dsCommand.UpdateCommand = GetUpdateCommand();
             dsCommand.UpdateCommand.Connection = conn;
@@ -300,6 +299,13 @@ namespace DormeVan.DataAccess
                 String logInfo ="KBControls:UpdateKBControl:" + e.Message.ToString();
                 DormeVan.Common.EventLogHelper.LogFailureAudit(logInfo);
                 throw e;
+            }
+            finally
+            {
+                // The next call builds the commands again on their own connection.
+                insertCommand = null;
+                updateCommand = null;
+                deleteCommand = null;
             }
 
             // The result is always true. Row errors and accepting the changes are left to the

@@ -282,8 +282,7 @@ namespace DormeVan.DataAccess
                 throw new ObjectDisposedException(GetType().FullName);
     
             dsCommand.InsertCommand = GetInsertCommand();
-            // This connection replaces the cached one on each write command for the rest of this
-            // instance's life.
+            // The cached commands run on the caller's connection and transaction for this call only.
             dsCommand.InsertCommand.Connection = conn;
             dsCommand.UpdateCommand = GetUpdateCommand();
             dsCommand.UpdateCommand.Connection = conn;
@@ -305,6 +304,13 @@ namespace DormeVan.DataAccess
                 string goo = "OAStatDailyTargets:UpdateOAStatDailyTarget:" + e.Message.ToString();
                 EventLogHelper.LogFailureAudit(goo);
                 throw e;
+            }
+            finally
+            {
+                // The next call builds the commands again on their own connection.
+                insertCommand = null;
+                updateCommand = null;
+                deleteCommand = null;
             }
  
             // Always returns true when no exception is thrown; row errors and AcceptChanges are

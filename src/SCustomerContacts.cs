@@ -279,6 +279,13 @@ namespace DormeVan.DataAccess
 				throw e;
 
 			}
+			finally
+			{
+				// The next call builds the commands again on their own connection.
+				insertCommand = null;
+				updateCommand = null;
+				deleteCommand = null;
+			}
 			return true;
 		}
 	}

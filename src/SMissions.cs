@@ -348,8 +348,7 @@ namespace DormeVan.DataAccess {
                 throw new ObjectDisposedException(GetType().FullName);
 
             dsCommand.InsertCommand = GetInsertCommand();
-            // The cached commands are repointed at the caller's connection and keep it afterwards;
-            // a later call to the ref overload reuses whatever connection was last assigned here.
+            // The cached commands run on the caller's connection and transaction for this call only.
             dsCommand.InsertCommand.Connection = conn;
 
 
@@ -378,6 +377,13 @@ namespace DormeVan.DataAccess {
                 string ErrInfo = "SMissions:UpdateSMission:" + e.Message.ToString();
                 EventLogHelper.LogFailureAudit(ErrInfo);
                 throw e;
+            }
+            finally
+            {
+                // The next call builds the commands again on their own connection.
+                insertCommand = null;
+                updateCommand = null;
+                deleteCommand = null;
             }
 
             // Always true: AcceptChanges is left to the caller, so the rows keep their state until

@@ -330,6 +330,13 @@ namespace DormeVan.DataAccess
 				EventLogHelper.LogFailureAudit(strLogInfo);
 				throw e;
 			}
+			finally
+			{
+				// The next call builds the commands again on their own connection.
+				insertCommand = null;
+				updateCommand = null;
+				deleteCommand = null;
+			}
 			return true;
 		}
 	}

@@ -509,6 +509,13 @@ namespace DormeVan.DataAccess
 				EventLogHelper.LogFailureAudit(msg);
 				throw exp;
 			}
+			finally
+			{
+				// The next call builds the commands again on their own connection.
+				this.insertCommand = null;
+				this.updateCommand = null;
+				this.deleteCommand = null;
+			}
 
 			return(true);				
 		}

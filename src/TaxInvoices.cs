@@ -391,8 +391,7 @@ namespace DormeVan.DataAccess
                 throw new ObjectDisposedException(this.GetType().FullName);
 
             dsCommand.InsertCommand = this.GetInsertCommand();	
-            // The commands are cached on this instance, so the caller's connection stays attached
-            // to them after this call returns.
+            // The cached commands run on the caller's connection and transaction for this call only.
             dsCommand.InsertCommand.Connection = conn;
             dsCommand.UpdateCommand = this.GetUpdateCommand();			
             dsCommand.UpdateCommand.Connection = conn;
@@ -417,6 +416,13 @@ namespace DormeVan.DataAccess
                                 +ex.Message.ToString();
                 EventLogHelper.LogFailureAudit(message);
                 throw ex;
+            }
+            finally
+            {
+                // The next call builds the commands again on their own connection.
+                insertCommand = null;
+                updateCommand = null;
+                deleteCommand = null;
             }
 			
             // Returns true whenever Update does not throw. Row errors are not checked in this

@@ -335,8 +335,7 @@ namespace DormeVan.DataAccess
 
 			// Insert
 			dsCommand.InsertCommand = this.GetInsertCommand();
-			// The cached commands keep this connection and transaction after the call, so a later
-			// UpdateTemplateScript(DataSet) call also uses them.
+			// The cached commands run on the caller's connection and transaction for this call only.
 			dsCommand.InsertCommand.Connection = conn;
 
 			// Update
@@ -366,6 +365,13 @@ namespace DormeVan.DataAccess
 				EventLogHelper.LogFailureAudit(tmpAuditString);
 
 				throw e;
+			}
+			finally
+			{
+				// The next call builds the commands again on their own connection.
+				insertCommand = null;
+				updateCommand = null;
+				deleteCommand = null;
 			}
 
 			return true;

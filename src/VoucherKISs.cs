@@ -409,6 +409,12 @@ namespace DormeVan.DataAccess
 				EventLogHelper.LogFailureAudit(msg);
 				throw ex;
 			}
+			finally
+			{
+				// The next call builds the commands again on their own connection.
+				insertCommand = null;
+				updateCommand = null;
+			}
 
 			return true;
 		}
