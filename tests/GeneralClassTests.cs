@@ -107,6 +107,18 @@ namespace DormeVan.Tests
 				Assert.Equal(1, sync.ExecSqlCommand("update BusiType set Memo = 'checked' where BusiTypeID = 'S1'"));
 				Assert.Equal(-1, sync.ExecSqlCommand("update NoSuchTable set Memo = 'checked'"));
 			}
+
+			DataSet notices = new DataSet();
+			DataTable notice = notices.Tables.Add("Notice");
+			notice.Columns.Add("NoticeID", typeof(string));
+			notice.Columns.Add("Content", typeof(string));
+			string content = new string('x', 600);
+			notice.Rows.Add("N1", content);
+			using (DBSyncs sync = new DBSyncs())
+			{
+				Assert.True(sync.UpdateDs2DB(notices));
+				Assert.Equal(content, sync.LoadDataSetBySQLCmd("select Content from Notice where NoticeID = 'N1'").Tables[0].Rows[0]["Content"]);
+			}
 		}
 		#endregion
 

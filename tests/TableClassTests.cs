@@ -63,23 +63,52 @@ namespace DormeVan.Tests
 		public void TableClassSavesInsideTheCallersTransaction(string className)
 		{
 			using (TableAccess access = new TableAccess(className))
-			using (SqlConnection conn = ServerFixture.Open())
 			{
-				string rolledBack = ServerFixture.NewID();
-				SqlTransaction tx = conn.BeginTransaction();
-				DataSet data = access.NewData();
-				TableAccess.AddRow(data.Tables[0], access.KeyColumn, rolledBack, 0);
-				Assert.True(access.Update(data, tx, conn));
-				tx.Rollback();
-				Assert.Empty(access.LoadByID(rolledBack).Tables[0].Rows);
+				using (SqlConnection conn = ServerFixture.Open())
+				{
+					string rolledBack = ServerFixture.NewID();
+					SqlTransaction tx = conn.BeginTransaction();
+					DataSet data = access.NewData();
+					TableAccess.AddRow(data.Tables[0], access.KeyColumn, rolledBack, 0);
+					Assert.True(access.Update(data, tx, conn));
+					tx.Rollback();
+					Assert.Empty(access.LoadByID(rolledBack).Tables[0].Rows);
 
-				string committed = ServerFixture.NewID();
-				tx = conn.BeginTransaction();
-				data = access.NewData();
-				TableAccess.AddRow(data.Tables[0], access.KeyColumn, committed, 0);
-				Assert.True(access.Update(data, tx, conn));
-				tx.Commit();
-				Assert.Single(access.LoadByID(committed).Tables[0].Rows);
+					string committed = ServerFixture.NewID();
+					tx = conn.BeginTransaction();
+					data = access.NewData();
+					TableAccess.AddRow(data.Tables[0], access.KeyColumn, committed, 0);
+					Assert.True(access.Update(data, tx, conn));
+					tx.Commit();
+					Assert.Single(access.LoadByID(committed).Tables[0].Rows);
+				}
+
+				// the caller's connection is gone: a plain save goes through the class's own
+				string plain = ServerFixture.NewID();
+				DataSet later = access.NewData();
+				TableAccess.AddRow(later.Tables[0], access.KeyColumn, plain, 0);
+				Assert.True(access.Update(later));
+				Assert.Single(access.LoadByID(plain).Tables[0].Rows);
+			}
+		}
+
+		[Theory]
+		[InlineData("TextTemplates", 30)]
+		[InlineData("SResources", 50)]
+		public void RowSavedWithAnIDOfFullLengthIsFoundAndDeletedByIt(string className, int length)
+		{
+			using (TableAccess access = new TableAccess(className))
+			{
+				string id = ServerFixture.NewID().PadRight(length, 'x');
+				DataSet saved = access.NewData();
+				TableAccess.AddRow(saved.Tables[0], access.KeyColumn, id, 0);
+				Assert.True(access.Update(saved));
+
+				DataSet loaded = access.LoadByID(id);
+				Assert.Single(loaded.Tables[0].Rows);
+				loaded.Tables[0].Rows[0].Delete();
+				Assert.True(access.Update(loaded));
+				Assert.Empty(access.LoadByCondition(access.KeyColumn + " = '" + id + "'").Tables[0].Rows);
 			}
 		}
 
@@ -131,6 +160,10 @@ namespace DormeVan.Tests
 					tx.Commit();
 				}
 				Assert.Equal("changed", vouchers.LoadVoucherKISByCondition(keys).Tables["Voucher"].Rows[0]["FExp"]);
+
+				loaded.Tables["Voucher"].Rows[0]["FExp"] = "again";
+				Assert.True(vouchers.UpdateVoucherKIS(loaded));
+				Assert.Equal("again", vouchers.LoadVoucherKISByCondition(keys).Tables["Voucher"].Rows[0]["FExp"]);
 			}
 		}
 		#endregion
