@@ -77,6 +77,7 @@ namespace DormeVan.DataAccess
             {
                 string s = "VJobBalance.LoadVJobBalanceByCondition:condition=" + condition + ex.Message.ToString();
                 EventLogHelper.LogFailureAudit(s);
+                throw;
             }
 
 			return vjobbalanceData;

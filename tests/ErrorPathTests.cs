@@ -35,6 +35,10 @@ namespace DormeVan.Tests
 				Assert.Contains("NoSuchColumn", error.Message);
 			}
 			Assert.True(server.Logged("Jobs.LoadJobByCondition:condition=NoSuchColumn = 1"));
+
+			using (VJobBalances balances = new VJobBalances())
+				Assert.Throws<SqlException>(() => balances.LoadVJobBalanceByCondition("NoSuchColumn = 1"));
+			Assert.True(server.Logged("VJobBalance.LoadVJobBalanceByCondition:condition=NoSuchColumn = 1"));
 		}
 
 		[Fact]
@@ -43,10 +47,6 @@ namespace DormeVan.Tests
 			using (Seqs seqs = new Seqs())
 				Assert.Empty(seqs.LoadSeqByCondition("NoSuchColumn = 1").Tables["Seq"].Rows);
 			Assert.True(server.Logged("Seqs:LoadSeqByCondition:condition=NoSuchColumn = 1"));
-
-			using (VJobBalances balances = new VJobBalances())
-				Assert.Empty(balances.LoadVJobBalanceByCondition("NoSuchColumn = 1").Tables["VJobBalance"].Rows);
-			Assert.True(server.Logged("VJobBalance.LoadVJobBalanceByCondition:condition=NoSuchColumn = 1"));
 
 			using (SysParms sysParms = new SysParms())
 			{
