@@ -4,7 +4,7 @@ using System.Data;
 namespace DormeVan.Common.Data
 {
 	/// <summary>
-	/// Typed DataSet of the JobTruckPickInfo table; JOBTRUCKPICKINFOs loads and saves it.
+	/// Typed DataSet of the JobTruckPickInfo table; JobTruckPickInfos loads and saves it.
 	/// </summary>
 	public class JobTruckPickInfoData : DataSet
 	{

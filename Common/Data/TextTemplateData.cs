@@ -4,7 +4,7 @@ using System.Data;
 namespace DormeVan.Common.Data
 {
 	/// <summary>
-	/// Typed DataSet of the TextTemplate table; TEXTTEMPLATES loads and saves it.
+	/// Typed DataSet of the TextTemplate table; TextTemplates loads and saves it.
 	/// </summary>
 	public class TextTemplateData : DataSet
 	{
