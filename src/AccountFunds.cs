@@ -201,11 +201,11 @@ namespace DormeVan.DataAccess
 				// fill in the AccountFund table
 				dsCommand.Fill(accountfunds, "AccountFund");				
 			}
-			catch(Exception eLogin)
+			catch(Exception eLoad)
 			{
-				string EventString = "AccountFunds.LoadAccountFundByCondition:condition=" + condition + eLogin.Message.ToString();
+				string EventString = "AccountFunds.LoadAccountFundByCondition:condition=" + condition + eLoad.Message.ToString();
 				EventLogHelper.LogFailureAudit(EventString);
-				throw(eLogin);
+				throw(eLoad);
 			}
 
 			return accountfunds;
@@ -232,11 +232,11 @@ namespace DormeVan.DataAccess
 				// fill in the AccountFund table
 				dsCommand.Fill(accountfunds, "AccountFund");				
 			}
-			catch(Exception eLogin)
+			catch(Exception eLoad)
 			{
-				string EventString = "AccountFunds:LoadAccountFundByAccountFundID:accountfundID=" + accountfundID +":" + eLogin.Message.ToString();
+				string EventString = "AccountFunds:LoadAccountFundByAccountFundID:accountfundID=" + accountfundID +":" + eLoad.Message.ToString();
 				EventLogHelper.LogFailureAudit(EventString);
-				throw(eLogin);
+				throw(eLoad);
 			}
 
 			return accountfunds;
@@ -261,11 +261,11 @@ namespace DormeVan.DataAccess
 			{
 				this.dsCommand.Update(accountfundData, "AccountFund");
 			}
-			catch (Exception eUpdateCommission)
+			catch (Exception eUpdate)
 			{
-				string EventString = "AccountFunds:UpdateAccountFund:" + eUpdateCommission.Message.ToString();
+				string EventString = "AccountFunds:UpdateAccountFund:" + eUpdate.Message.ToString();
 				EventLogHelper.LogFailureAudit(EventString);
-				throw (eUpdateCommission);
+				throw (eUpdate);
 			}
 			
 			// check the data row in error after updating				
@@ -306,11 +306,11 @@ namespace DormeVan.DataAccess
 			{
 				this.dsCommand.Update(accountfundData, "AccountFund");
 			}
-			catch (Exception eUpdateCommission)
+			catch (Exception eUpdate)
 			{
-				string EventString = "AccountFunds:UpdateAccountFund:" + eUpdateCommission.Message.ToString();
+				string EventString = "AccountFunds:UpdateAccountFund:" + eUpdate.Message.ToString();
 				EventLogHelper.LogFailureAudit(EventString);
-				throw (eUpdateCommission);
+				throw (eUpdate);
 			}
 			finally
 			{
