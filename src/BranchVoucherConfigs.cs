@@ -365,25 +365,22 @@ namespace DormeVan.DataAccess
 
 			try
 			{
-				try
-				{
-					dsCommand.Update(branchvoucherconfigData,"BranchVoucherConfig");
-				}
-				finally
-				{
-					dsCommand.InsertCommand.Transaction = null;
-					dsCommand.UpdateCommand.Transaction = null;
-					dsCommand.DeleteCommand.Transaction = null;
-					dsCommand.InsertCommand.Connection = insertConnection;
-					dsCommand.UpdateCommand.Connection = updateConnection;
-					dsCommand.DeleteCommand.Connection = deleteConnection;
-				}
+				dsCommand.Update(branchvoucherconfigData,"BranchVoucherConfig");
 			}
 			catch(Exception e)
 			{
 				string message = "BranchVoucherConfigs:UpdateBranchVoucherConfig:"+e.Message.ToString();
 				EventLogHelper.LogFailureAudit(message);
 				throw e;			
+			}
+			finally
+			{
+				dsCommand.InsertCommand.Transaction = null;
+				dsCommand.UpdateCommand.Transaction = null;
+				dsCommand.DeleteCommand.Transaction = null;
+				dsCommand.InsertCommand.Connection = insertConnection;
+				dsCommand.UpdateCommand.Connection = updateConnection;
+				dsCommand.DeleteCommand.Connection = deleteConnection;
 			}
 			
 			// Returns true whenever no exception was thrown. AcceptChanges is not called here, so

@@ -243,11 +243,6 @@ namespace DormeVan.DataAccess
 			}
 			return deleteCommand;
 		}
-		private static void UseOwnConnection (SqlCommand command)
-		{
-			command.Transaction = null;
-			command.Connection = new SqlConnection (DormeVanConfiguration.ConnectionString);
-		}
 		
 		public CoagentContactData LoadCoagentContactByCondition ( String condition)
 		{
@@ -306,9 +301,6 @@ namespace DormeVan.DataAccess
 			dsCommand.InsertCommand = GetInsertCommand ();
 			dsCommand.UpdateCommand = GetUpdateCommand ();
 			dsCommand.DeleteCommand = GetDeleteCommand ();
-			UseOwnConnection (dsCommand.InsertCommand);
-			UseOwnConnection (dsCommand.UpdateCommand);
-			UseOwnConnection (dsCommand.DeleteCommand);
 			try {
 				dsCommand.Update (coagentcontactData, "CoagentContact");
 			} catch (Exception e) {
@@ -330,9 +322,8 @@ namespace DormeVan.DataAccess
 		}
 		
 		/// <summary>
-		/// Points the shared commands at the caller's connection and transaction; the plain overload
-		/// puts them back on their own connection. The connection passed in must be the one the
-		/// transaction belongs to.
+		/// Points the shared commands at the caller's connection and transaction for this call only.
+		/// The connection passed in must be the one the transaction belongs to.
 		/// </summary>
 		public Boolean UpdateCoagentContact (DataSet coagentcontactData,
 		                                    SqlTransaction tx,
@@ -363,6 +354,13 @@ namespace DormeVan.DataAccess
 					e.Message.ToString ();
 				EventLogHelper.LogFailureAudit (exceptionMessage);
 				throw e;
+			}
+			finally
+			{
+				// The next call builds the commands again on their own connection.
+				insertCommand = null;
+				updateCommand = null;
+				deleteCommand = null;
 			}
 			// True only means nothing was thrown. Row errors, committing and accepting changes are
 			// all left to the caller.

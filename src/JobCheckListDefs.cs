@@ -41,7 +41,6 @@ namespace DormeVan.DataAccess
         private SqlCommand insertCommand;
         private SqlCommand updateCommand;
         private SqlCommand deleteCommand;
-        private bool commandsBoundToCaller;
 
 
         #endregion
@@ -275,18 +274,10 @@ namespace DormeVan.DataAccess
             if(dsCommand == null)
                 throw new System.ObjectDisposedException(GetType().FullName);
 
-            // These are the cached commands, so they may still carry a connection and transaction
-            // set by an earlier call of the transactional overload.
+            // These are the cached commands, each on its own connection.
             dsCommand.InsertCommand = GetInsertCommand();
             dsCommand.UpdateCommand = GetUpdateCommand();
             dsCommand.DeleteCommand = GetDeleteCommand();
-            if (commandsBoundToCaller)
-            {
-                RebindOwnConnection(dsCommand.InsertCommand);
-                RebindOwnConnection(dsCommand.UpdateCommand);
-                RebindOwnConnection(dsCommand.DeleteCommand);
-                commandsBoundToCaller = false;
-            }
 
 
             try
@@ -338,14 +329,12 @@ namespace DormeVan.DataAccess
             dsCommand.UpdateCommand = GetUpdateCommand();
             dsCommand.UpdateCommand.Connection = conn;
             dsCommand.DeleteCommand = GetDeleteCommand();
-            // The commands stay bound to the caller's connection and transaction after this call
-            // returns.
+            // The cached commands run on the caller's connection and transaction for this call only.
             dsCommand.DeleteCommand.Connection = conn;
 
             dsCommand.InsertCommand.Transaction = tx;
             dsCommand.UpdateCommand.Transaction = tx;
             dsCommand.DeleteCommand.Transaction = tx;
-            commandsBoundToCaller = true;
 
             try
             {
@@ -360,15 +349,16 @@ namespace DormeVan.DataAccess
 
                 throw e;
             }
+            finally
+            {
+                // The next call builds the commands again on their own connection.
+                insertCommand = null;
+                updateCommand = null;
+                deleteCommand = null;
+            }
 
             // Always returns true, because any failure is raised as an exception.
             return true;
-        }
-
-        private static void RebindOwnConnection(SqlCommand cmd)
-        {
-            cmd.Transaction = null;
-            cmd.Connection = new SqlConnection(DormeVanConfiguration.ConnectionString);
         }
 
 		#endregion // Methods
