@@ -182,7 +182,7 @@ namespace DormeVan.DataAccess
         #region Commands
         private SqlCommand GetLoadJobByConditionCommand()
         {
-            if (this.loadCommand == null)
+            if (this.loadCommand == null || this.loadCommand.CommandText != "GetJobByCondition")
             {
                 this.loadCommand = new SqlCommand("GetJobByCondition",  new SqlConnection(DormeVanConfiguration.ConnectionString));
                 this.loadCommand.CommandType = CommandType.StoredProcedure;
@@ -194,12 +194,12 @@ namespace DormeVan.DataAccess
 
 
         /// <summary>
-        /// This method also caches its command in loadCommand. Whichever load getter runs first
-        /// decides which procedure and parameter that field holds.
+        /// This method also caches its command in loadCommand, a field it shares with the condition
+        /// getter, so it is built again when the other getter ran last.
         /// </summary>
         private SqlCommand GetLoadJobByJobIDCommand()
         {
-            if (this.loadCommand == null)
+            if (this.loadCommand == null || this.loadCommand.CommandText != "GetJobByJobID")
             {
                 this.loadCommand = new SqlCommand("GetJobByJobID",  new SqlConnection(DormeVanConfiguration.ConnectionString));
                 this.loadCommand.CommandType = CommandType.StoredProcedure;
